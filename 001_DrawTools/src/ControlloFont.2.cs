@@ -1,0 +1,8 @@
+namespace DrawTools
+{
+    partial class ControlloFont
+    {
+
+
+    }
+}

@@ -1,0 +1,5 @@
+using static System.Net.Mime.MediaTypeNames;
+
+namespace DrawTools
+{
+}

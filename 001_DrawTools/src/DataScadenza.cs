@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using DocToolkit;
 
 using System.Diagnostics;
-using RulerControl;
 using System.Globalization;
 using Microsoft.Win32;
 

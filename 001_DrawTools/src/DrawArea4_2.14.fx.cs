@@ -7,7 +7,6 @@ using System.Reflection;
 using System.Xml.Serialization;
 using System.Text;
 using Microsoft.Win32;
-using Ingredients;
 using DocToolkit;
 
 

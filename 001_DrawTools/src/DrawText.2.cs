@@ -7,7 +7,6 @@ using System.IO;
 using System.Collections;
 using System.Globalization;
 using System.Runtime.Serialization;
-using DocToolkitNET;
 
 namespace DrawTools
 {

@@ -7,8 +7,6 @@ using System.Runtime.Serialization;
 using System.Text;
 using System.Globalization;
 using System.IO;
-using OnBarcode.Barcode;
-using OnBarcode.Barcode.BarcodeScanner;
 
 namespace DrawTools
 {

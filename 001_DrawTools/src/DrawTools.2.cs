@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using System.Resources;
 
-using DocCommon;
 using CustomUIControls;
 
 namespace DrawTools {

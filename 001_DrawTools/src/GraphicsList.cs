@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
 using System.Runtime.Serialization;
-using OnBarcode.Barcode.WinForms;
 
 namespace DrawTools
 {

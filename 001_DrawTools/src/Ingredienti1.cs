@@ -6,7 +6,6 @@ namespace DrawTools {
 	using System.Runtime.Serialization;
 	using System.Diagnostics;
 	using System.Globalization;
-	using OnBarcode.Barcode.BarcodeScanner;
 
 	/// <summary>
 	/// Label field for the first line of ingredients.

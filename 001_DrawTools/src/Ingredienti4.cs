@@ -15,8 +15,6 @@ using System.Runtime.Serialization;
 
 
 using System.Globalization;
-using OnBarcode.Barcode;
-using OnBarcode.Barcode.BarcodeScanner;
 
 #endregion
 

@@ -1,8 +1,6 @@
 using System;
 using System.Windows;
 using Point = System.Drawing.Point;
-using OnBarcode.Barcode.WinForms;
-using OnBarcode.Barcode;
 using System.Runtime.InteropServices;
 using System.Drawing;
 using System.Drawing.Imaging;

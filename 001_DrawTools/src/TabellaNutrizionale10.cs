@@ -7,8 +7,6 @@ using System.Runtime.Serialization;
 using System.Globalization;
 using System.Diagnostics;
 using System.Linq;
-using Ean = OnBarcode.Barcode.BarcodeScanner;
-using Win = OnBarcode.Barcode.WinForms;
 
 
 

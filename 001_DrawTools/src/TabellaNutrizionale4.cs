@@ -4,7 +4,6 @@ using System.Data;
 
 namespace DrawTools
 {
-    using OnBarcode.Barcode;
     using System;
     using System.Diagnostics;
     using System.Drawing;

@@ -1,9 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using RulerControl;
 using System.Drawing.Printing;
-using System.Printing;
 
 //parametri passati
 //nome

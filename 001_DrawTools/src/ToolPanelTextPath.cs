@@ -4,7 +4,6 @@ using System.Resources;
 using System.Drawing.Design;
 using CustomUIControls;
 using System.Drawing.Printing;
-using DocCommon;
 
 namespace DrawTools {
 /// <summary>

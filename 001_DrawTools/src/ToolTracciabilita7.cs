@@ -5,7 +5,6 @@ using System.ComponentModel.Design.Serialization;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.Windows.Forms;
-using DocToolkit.Helpers;
 using Microsoft.Win32;
 
 namespace DrawTools {

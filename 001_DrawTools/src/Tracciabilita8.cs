@@ -11,7 +11,6 @@ using System.Windows.Forms;
 using System.Globalization;
 using System.Runtime.Serialization;
 using System.Text;
-using DocToolkit.Helpers;
 using Microsoft.Win32;
 
 namespace DrawTools {

@@ -19,6 +19,9 @@ namespace DrawTools
 	/// </summary>
 	public class DataScadenza : DrawObject
 	{
+		// Nome del campo (Testo1) e della sua riga nel file di layout; le classi derivate lo cambiano.
+		protected virtual string NomeCampo { get { return "Data Scadenza"; } }
+
 	    // entries in a serialization file
 	    private const string entryRectangle = "Rect";		// bounding rectangle
 
@@ -151,7 +154,7 @@ namespace DrawTools
             ctx = new CoordinateTxt();
             // Records the starting position under the "Data Scadenza" name, the same record that
             // Move updates.
-            ctx.scrivi("Data Scadenza", rett, rett1, "0000", "0000", "0000");
+            ctx.scrivi(NomeCampo, rett, rett1, "0000", "0000", "0000");
             rett.Remove(0, rett.Length);
             rett1.Remove(0, rett1.Length);//cancello l'append precedente
 
@@ -513,7 +516,7 @@ namespace DrawTools
 
             }
             rett1.Append(rectangle.Y.ToString());
-            if (testo.Equals("Data Scadenza"))
+            if (testo.Equals(NomeCampo))
             {
                 ctx = new CoordinateTxt();
                 ctx.scrivi(testo, rett, rett1, "0000", "0000", "0000");

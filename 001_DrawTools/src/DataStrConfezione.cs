@@ -11,6 +11,9 @@ namespace DrawTools
    /// </summary>
    public class DataStrConfezione : DrawObject
    {
+       // Nome del campo (Testo1) e della sua riga nel file di layout; le classi derivate lo cambiano.
+       protected virtual string NomeCampo { get { return "DataStrConfezione"; } }
+
        
 
         private const string entryRectangle = "Rect";
@@ -95,7 +98,7 @@ namespace DrawTools
                 }
             urlate.Append(rectangle.Y.ToString());
                 ctx = new CoordinateTxt();
-                ctx.scrivi("DataStrConfezione", sburlati, urlate,"0000","0000","0000");
+                ctx.scrivi(NomeCampo, sburlati, urlate,"0000","0000","0000");
                 // Cleared right after the call, so anything scrivi holds a reference to is
                 // emptied.
                 sburlati.Remove(0,sburlati.Length);
@@ -421,7 +424,7 @@ namespace DrawTools
                 // Coordinates are recorded only when the last drawn selection equals this marker.
                 // testo must be set first, by the parameterized constructor or a Draw, or Equals
                 // throws.
-                if (DataStrConfezione.testo.Equals("DataStrConfezione"))
+                if (DataStrConfezione.testo.Equals(NomeCampo))
                 {
                     ctx = new CoordinateTxt();
                     ctx.scrivi(DataStrConfezione.testo, sburlati, urlate, "0000", "0000", "0000");

@@ -10,6 +10,9 @@ namespace DrawTools
 {
     public class Importo : DrawObject
     {
+        // Nome del campo (Testo1) e della sua riga nel file di layout; le classi derivate lo cambiano.
+        protected virtual string NomeCampo { get { return "IMPORTO"; } }
+
         private const string entryRectangle = "Rect";
         public float width;
         public float height;
@@ -98,7 +101,7 @@ namespace DrawTools
                 ctx = new CoordinateTxt();
                 // Written under the name "IMPORTO" in capitals, the same spelling Move compares
                 // against.
-                ctx.scrivi("IMPORTO", sbx, sby, "0000", "0000", "0000");
+                ctx.scrivi(NomeCampo, sbx, sby, "0000", "0000", "0000");
                 sbx.Remove(0, sbx.Length);
                 sby.Remove(0, sby.Length);
 
@@ -421,7 +424,7 @@ namespace DrawTools
             
             // Throws if testo is still null. Coordinates are written only when the selected name
             // is "IMPORTO".
-            if(testo.Equals("IMPORTO"))
+            if(testo.Equals(NomeCampo))
             {
                 ctx = new CoordinateTxt();
                 ctx.scrivi(testo, sbx, sby, "0000", "0000", "0000");

@@ -12,6 +12,9 @@ namespace DrawTools {
 	/// </summary>
 	public class Ingredienti1 : DrawObject
 	{
+		// Nome del campo (Testo1) e della sua riga nel file di layout; le classi derivate lo cambiano.
+		protected virtual string NomeCampo { get { return "Ingredienti Linea 1"; } }
+
         /// <summary>
         /// These are static, so every Ingredienti1 shares them. The most recent constructor call
         /// sets text, font choice, scale and size for all instances, and Draw reads them on every
@@ -111,7 +114,7 @@ namespace DrawTools {
             ctx = new CoordinateTxt();
             // The last three values are always "0000". Move passes the same layout, so both calls
             // record a given position identically.
-            ctx.scrivi("Ingredienti Linea 1", sb, sb2, "0000", "0000", "0000");
+            ctx.scrivi(NomeCampo, sb, sb2, "0000", "0000", "0000");
             sb.Remove(0, sb.Length);
             sb2.Remove(0, sb2.Length);
             
@@ -368,7 +371,7 @@ public override void Move(int deltaX, int deltaY) {
             }
             sb2.Append(rectangle.Y.ToString());
             // testo must be non-null here. It is set by the second constructor and by Draw.
-            if (testo.Equals("Ingredienti Linea 1")) {
+            if (testo.Equals(NomeCampo)) {
                 ctx = new CoordinateTxt();
                 ctx.scrivi(testo, sb, sb2, "0000", "0000", "0000");
                 sb.Remove(0, sb.Length);

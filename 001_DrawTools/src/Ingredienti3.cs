@@ -15,6 +15,9 @@ namespace DrawTools
     /// </summary>
     public class Ingredienti3 : DrawObject 
     {
+        // Nome del campo (Testo1) e della sua riga nel file di layout; le classi derivate lo cambiano.
+        protected virtual string NomeCampo { get { return "Ingredienti Linea 3"; } }
+
         
         private const string entryRectangle = "Rect";
 
@@ -114,7 +117,7 @@ namespace DrawTools
         ctx = new CoordinateTxt();
         // The entry name must match the string Move compares testo with, or later moves are not
         // written.
-        ctx.scrivi("Ingredienti Linea 3",v,w,"0000","0000","0000");
+        ctx.scrivi(NomeCampo,v,w,"0000","0000","0000");
   
         v.Remove(0,v.Length);
         w.Remove(0,w.Length);
@@ -401,7 +404,7 @@ rectf.Y = np1;
 
             // Writes only when the current selection is this element's name, with the last three
             // fields fixed at "0000".
-            if(testo.Equals("Ingredienti Linea 3")){
+            if(testo.Equals(NomeCampo)){
                    ctx = new CoordinateTxt(); 
                     ctx.scrivi(testo,v,w,"0000","0000","0000");
   

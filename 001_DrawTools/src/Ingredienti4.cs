@@ -23,6 +23,9 @@ namespace DrawTools
 	/// <summary>Text field for the fourth ingredients line.</summary>
 	public class Ingredienti4 : DrawObject
 	{
+		// Nome del campo (Testo1) e della sua riga nel file di layout; le classi derivate lo cambiano.
+		protected virtual string NomeCampo { get { return "Ingredienti Linea 4"; } }
+
 		private const string entryRectangle = "Rect";
 
 		/// <summary>
@@ -133,7 +136,7 @@ namespace DrawTools
 			// Records the starting position as padded X and Y strings under this line's name.
 			ctx = new CoordinateTxt();
 		
-			ctx.scrivi( "Ingredienti Linea 4",xcoord,ycoord,"0000","0000","0000");
+			ctx.scrivi( NomeCampo,xcoord,ycoord,"0000","0000","0000");
 			xcoord.Remove(0,xcoord.Length);
 			ycoord.Remove(0,ycoord.Length);
 			Initialize();
@@ -425,7 +428,7 @@ namespace DrawTools
 			
 			// The position is recorded only when testo, as last set by Draw or the constructor,
 			// equals this line's name. testo must be non-null here.
-			if (testo.Equals("Ingredienti Linea 4"))
+			if (testo.Equals(NomeCampo))
 				{
 					ctx = new CoordinateTxt();
 					ctx.scrivi( testo,xcoord,ycoord,"0000","0000","0000");

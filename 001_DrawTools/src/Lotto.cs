@@ -10,6 +10,9 @@ namespace DrawTools
 {
     public class Lotto : DrawObject
     {
+        // Nome del campo (Testo1) e della sua riga nel file di layout; le classi derivate lo cambiano.
+        protected virtual string NomeCampo { get { return "Lotto"; } }
+
         private const string entryRectangle = "Rect";
         public float width;
         public float height;
@@ -100,7 +103,7 @@ namespace DrawTools
 
                 ctx = new CoordinateTxt();
                 // The last three fields are always "0000" from here.
-                ctx.scrivi("Lotto", sbx, sby, "0000", "0000", "0000");
+                ctx.scrivi(NomeCampo, sbx, sby, "0000", "0000", "0000");
                 sbx.Remove(0, sbx.Length);
                 sby.Remove(0, sby.Length);
 
@@ -424,7 +427,7 @@ namespace DrawTools
 
             // testo must be set before Move runs, or Equals throws NullReferenceException.
             // Coordinates are written only while the selected name is "Lotto".
-            if(testo.Equals("Lotto"))
+            if(testo.Equals(NomeCampo))
             {
                 ctx = new CoordinateTxt();
                 ctx.scrivi(testo, sbx, sby, "0000", "0000", "0000");

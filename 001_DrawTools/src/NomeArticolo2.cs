@@ -15,6 +15,9 @@ namespace DrawTools
 	[Serializable]
 	public class NomeArticolo2 : DrawObject
 	{
+		// Nome del campo (Testo1) e della sua riga nel file di layout; le classi derivate lo cambiano.
+		protected virtual string NomeCampo { get { return "Nome Articolo 2"; } }
+
 		/// <summary>
 		/// Key prefix for the saved rectangle; the order number is appended, so object 3 is stored
 		/// under "Rect3".
@@ -110,7 +113,7 @@ namespace DrawTools
 
 			ctx = new CoordinateTxt();
 			// Writes this field's padded position together with fixed "0000" values.
-			ctx.scrivi("Nome Articolo 2", sbx, sby, "0000", "0000", "0000");
+			ctx.scrivi(NomeCampo, sbx, sby, "0000", "0000", "0000");
 			sbx.Remove(0, sbx.Length);
 			sby.Remove(0, sby.Length);
 			this.Initialize();
@@ -419,7 +422,7 @@ namespace DrawTools
 
 
 			// Depends on testo being non-null, as set by the constructor and every Draw.
-			if (testo.Equals("Nome Articolo 2"))
+			if (testo.Equals(NomeCampo))
 			{
 
 				ctx = new CoordinateTxt();

@@ -15,6 +15,9 @@ namespace DrawTools
 	[Serializable]
 	public class Peso : DrawObject
 	{
+		// Nome del campo (Testo1) e della sua riga nel file di layout; le classi derivate lo cambiano.
+		protected virtual string NomeCampo { get { return "PESO"; } }
+
 		private const string entryRectangle = "Rect";
 
 		//spessori,larghezze
@@ -108,7 +111,7 @@ namespace DrawTools
 			sby.Append(rectangle.Y.ToString());
 
 			ctx = new CoordinateTxt();
-			ctx.scrivi("PESO", sbx, sby, "0000", "0000", "0000");
+			ctx.scrivi(NomeCampo, sbx, sby, "0000", "0000", "0000");
 			sbx.Remove(0, sbx.Length);
 			sby.Remove(0, sby.Length);
 			this.Initialize();
@@ -411,7 +414,7 @@ namespace DrawTools
 			sby.Append(rectangle.Y.ToString());
 
 			// Needs testo to be non-null; the constructor and Draw both assign it.
-			if (testo.Equals("PESO"))
+			if (testo.Equals(NomeCampo))
 			{
 
 				ctx = new CoordinateTxt();

@@ -20,6 +20,9 @@ namespace DrawTools
     /// </summary>
     public class TabellaNutrizionale10 : DrawObject
     {
+        // Nome del campo (Testo1) e della sua riga nel file di layout; le classi derivate lo cambiano.
+        protected virtual string NomeCampo { get { return "Tabella Nutrizionale 10"; } }
+
         #region Costruttore
         public TabellaNutrizionale10()
         {
@@ -115,7 +118,7 @@ namespace DrawTools
                     ctx = new CoordinateTxt();
                     // Only X and Y are real here; the other three coordinates are always written
                     // as "0000".
-                    ctx.scrivi("Tabella Nutrizionale 10",x, y, "0000", "0000", "0000");
+                    ctx.scrivi(NomeCampo,x, y, "0000", "0000", "0000");
                     x.Remove(0, x.Length);
                     y.Remove(0, y.Length);
                     Initialize();
@@ -490,7 +493,7 @@ namespace DrawTools
                 y.Append(rectangle.Y.ToString());
                 // Coordinates are written only while the selected name is this exact caption. The
                 // caption must be set, by the full constructor or by Draw, before Move runs.
-                if (testo.Equals("Tabella Nutrizionale 10"))
+                if (testo.Equals(NomeCampo))
                 {
                     ctx = new CoordinateTxt();
                     ctx.scrivi(testo, x, y, "0000", "0000", "0000");

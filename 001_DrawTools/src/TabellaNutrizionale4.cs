@@ -20,6 +20,9 @@ namespace DrawTools
     /// </summary>
     public class TabellaNutrizionale4 : DrawObject
     {
+        // Nome del campo (Testo1) e della sua riga nel file di layout; le classi derivate lo cambiano.
+        protected virtual string NomeCampo { get { return "Tabella Nutrizionale 4"; } }
+
         private const string entryRectangle = "Rect";
         public static float grandezza = 1f;
         public static float grandezza1 = 1f;
@@ -117,7 +120,7 @@ namespace DrawTools
             ctx = new CoordinateTxt();
             // Saves the padded position under this field's label; the three "0000" values are
             // passed as given.
-            ctx.scrivi("Tabella Nutrizionale 4", buff, buff1, "0000", "0000", "0000");
+            ctx.scrivi(NomeCampo, buff, buff1, "0000", "0000", "0000");
             buff.Remove(0, buff.Length);
             buff1.Remove(0, buff1.Length);
             Initialize();
@@ -437,7 +440,7 @@ namespace DrawTools
             }
             buff1.Append(rectangle.Y.ToString());
             // The layout file is written only while the shared testo equals this field's label.
-            if (testo.Equals("Tabella Nutrizionale 4"))
+            if (testo.Equals(NomeCampo))
             {
                 ctx = new CoordinateTxt();
                 ctx.scrivi(testo, buff, buff1, "0000", "0000", "0000");

@@ -16,6 +16,9 @@ namespace DrawTools
     /// </summary>
     public class TabellaNutrizionale5 : DrawObject
     {
+        // Nome del campo (Testo1) e della sua riga nel file di layout; le classi derivate lo cambiano.
+        protected virtual string NomeCampo { get { return "Tabella Nutrizionale 5"; } }
+
         /// <summary>
         /// These fields are static and shared by every instance. Each call to the full constructor
         /// overwrites them, so every existing table then draws with the latest size, scale and
@@ -111,7 +114,7 @@ public TabellaNutrizionale5(int x1, int y1, int width1, int height1, string test
 
     ctx = new CoordinateTxt();
     // Writes the name, the padded X and Y, and three fixed "0000" fields.
-    ctx.scrivi("Tabella Nutrizionale 5", sb, sb1, "0000", "0000", "0000");
+    ctx.scrivi(NomeCampo, sb, sb1, "0000", "0000", "0000");
 
     sb.Remove(0, sb.Length);
     sb1.Remove(0, sb1.Length);
@@ -565,7 +568,7 @@ public TabellaNutrizionale5(int x1, int y1, int width1, int height1, string test
             sb1.Append(rectangle.Y.ToString());
             // testo is null until Draw or the full constructor has set it, and Equals on null
             // throws. The file is written only when the last selection is this table's name.
-            if (testo.Equals("Tabella Nutrizionale 5"))
+            if (testo.Equals(NomeCampo))
             {
                 ctx = new CoordinateTxt();
                 ctx.scrivi(testo, sb, sb1, "0000", "0000", "0000");

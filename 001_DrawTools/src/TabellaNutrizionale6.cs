@@ -11,6 +11,9 @@ namespace DrawTools {
 
 	// Rettangolo di testo
 	public class TabellaNutrizionale6 :  DrawObject {
+		// Nome del campo (Testo1) e della sua riga nel file di layout; le classi derivate lo cambiano.
+		protected virtual string NomeCampo { get { return "Tabella Nutrizionale 6"; } }
+
 		/// <summary>
 		/// Prefix of the serialization key. With order number 3 the key is "Rect3".
 		/// </summary>
@@ -99,7 +102,7 @@ namespace DrawTools {
             ctx= new CoordinateTxt();
 			// Records the field name with its padded position. The three "0000" arguments are
 			// passed as they stand.
-			ctx.scrivi ("Tabella Nutrizionale 6"  , str,str1,"0000","0000","0000");
+			ctx.scrivi (NomeCampo  , str,str1,"0000","0000","0000");
 			str.Remove(0,str.Length);
 			str1.Remove(0,str1.Length);
 			Initialize();
@@ -444,7 +447,7 @@ namespace DrawTools {
 							    	
             // Writes the new position only when the selected name is this field's. testo is set by
             // the constructor and by Draw.
-            if(testo.Equals("Tabella Nutrizionale 6"))
+            if(testo.Equals(NomeCampo))
             {
 				ctx= new CoordinateTxt();
 				ctx.scrivi (testo  , str,str1,"0000","0000","0000");

@@ -17,6 +17,9 @@ namespace DrawTools
     /// </summary>
     public class TabellaNutrizionale9 : DrawObject
     {
+        // Nome del campo (Testo1) e della sua riga nel file di layout; le classi derivate lo cambiano.
+        protected virtual string NomeCampo { get { return "Tabella Nutrizionale 9"; } }
+
         const string entryRectangle = "Rect";
         public float width;
         public float height;
@@ -103,7 +106,7 @@ namespace DrawTools
 
             valoreY.Append(rectangle.Y.ToString());
             ctx = new CoordinateTxt();
-            ctx.scrivi("Tabella Nutrizionale 9", valoreX, valoreY, "0000", "0000", "0000");
+            ctx.scrivi(NomeCampo, valoreX, valoreY, "0000", "0000", "0000");
             valoreX.Remove(0, valoreX.Length);
             valoreY.Remove(0, valoreY.Length);
 
@@ -464,7 +467,7 @@ namespace DrawTools
             valoreY.Append(rectangle.Y.ToString());
             // testo is the shared selection name set in Draw. Coordinates are written only while
             // this table is the one selected, and testo must be non-null by then.
-            if (testo.Equals("Tabella Nutrizionale 9"))
+            if (testo.Equals(NomeCampo))
             {
                 ctx = new CoordinateTxt();
                 ctx.scrivi(testo, valoreX, valoreY, "0000", "0000", "0000");

@@ -14,6 +14,9 @@ namespace DrawTools {
    /// sets the font, size and scale used when any instance is drawn.
    /// </summary>
    public class Tracciabilita1 : DrawObject {
+       // Nome del campo (Testo1) e della sua riga nel file di layout; le classi derivate lo cambiano.
+       protected virtual string NomeCampo { get { return "Tracciabilita 1"; } }
+
      
            public static float grandezza=1;
        
@@ -93,7 +96,7 @@ namespace DrawTools {
             ctx = new CoordinateTxt();
             // The record is written as soon as the object is constructed, with "0000" in the last
             // three fields.
-            ctx.scrivi("Tracciabilita 1", sbx, sby, "0000", "0000", "0000");
+            ctx.scrivi(NomeCampo, sbx, sby, "0000", "0000", "0000");
             sbx.Remove(0,sbx.Length);
             sby.Remove(0,sby.Length);
 			Initialize();
@@ -435,7 +438,7 @@ namespace DrawTools {
             sby.Append(Convert.ToString(rectangle.Y));
              // Throws if testo is still null. The record is written only when the last drawn
              // selection is "Tracciabilita 1".
-             if (testo.Equals("Tracciabilita 1"))
+             if (testo.Equals(NomeCampo))
             {
             ctx = new CoordinateTxt();
             ctx.scrivi(testo, sbx, sby, "0000", "0000", "0000");

@@ -16,6 +16,9 @@ namespace DrawTools
     //esempio rettangolo
     public class Tracciabilita3:DrawObject
     {
+        // Nome del campo (Testo1) e della sua riga nel file di layout; le classi derivate lo cambiano.
+        protected virtual string NomeCampo { get { return "Tracciabilita 3"; } }
+
         /// <summary>
         /// Key prefix for serialization; each object is stored as "Rect" plus its order number, for
         /// example "Rect3". SaveToStream and LoadFromStream must build the same key.
@@ -138,7 +141,7 @@ namespace DrawTools
             ctx = new CoordinateTxt();
             // Writes this object's padded position under the name "Tracciabilita 3", with the
             // other three fields fixed at "0000".
-            ctx.scrivi("Tracciabilita 3", xmm, ymm, "0000", "0000", "0000");
+            ctx.scrivi(NomeCampo, xmm, ymm, "0000", "0000", "0000");
             xmm.Remove(0, xmm.Length);
             ymm.Remove(0, ymm.Length);
 
@@ -589,7 +592,7 @@ namespace DrawTools
 
             // Coordinates are written only when the shared text is exactly "Tracciabilita 3".
             // testo must be non-null here, or Equals throws.
-            if (testo.Equals("Tracciabilita 3"))
+            if (testo.Equals(NomeCampo))
             {
                 ctx = new CoordinateTxt();
                 ctx.scrivi(testo, xmm, ymm, "0000", "0000", "0000");

@@ -17,6 +17,9 @@ namespace DrawTools
     /// </summary>
     public class Tracciabilita5 : DrawObject
     {
+        // Nome del campo (Testo1) e della sua riga nel file di layout; le classi derivate lo cambiano.
+        protected virtual string NomeCampo { get { return "Tracciabilita 5"; } }
+
         #region Private Data
         private const string entryRectangle = "Rect";
         public float width;
@@ -115,7 +118,7 @@ namespace DrawTools
 
             // Records the starting position at once, so the file has an entry even if the object
             // is never moved.
-            ctx.scrivi("Tracciabilita 5", coordinataX, coordinataY, "0000", "0000", "0000");// "Tracciabilita 5" è il nome dell'oggetto
+            ctx.scrivi(NomeCampo, coordinataX, coordinataY, "0000", "0000", "0000");// "Tracciabilita 5" è il nome dell'oggetto
             coordinataX.Remove(0, coordinataX.Length);
             coordinataY.Remove(0, coordinataY.Length);
 
@@ -478,7 +481,7 @@ namespace DrawTools
             { if (rectangle.Y.ToString().Length < 4) { coordinataY.Append("0"); } }
             coordinataY.Append(rectangle.Y.ToString());
             // The file is written only when the text last set by Draw is this object's name.
-            if(Tracciabilita5.testo.Equals("Tracciabilita 5"))
+            if(Tracciabilita5.testo.Equals(NomeCampo))
             {
             ctx = new CoordinateTxt();
 

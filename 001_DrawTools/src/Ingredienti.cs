@@ -1,0 +1,40 @@
+using System;
+using System.Drawing;
+
+namespace DrawTools
+{
+    /// <summary>
+    /// Campo "Ingredienti": si comporta come Ingredienti1, con il suo nome e la sua riga nel file di layout.
+    /// </summary>
+    public class Ingredienti : Ingredienti1
+    {
+        // Testo, misure, scala e stile di Ingredienti1 sono statici: Ingredienti ne tiene una serie sua.
+        private static readonly StatoCampo stato = new StatoCampo(typeof(Ingredienti1));
+
+        protected override string NomeCampo { get { return "Ingredienti"; } }
+
+        public Ingredienti()
+        {
+        }
+
+        public Ingredienti(int x1, int y1, int width1, int height1, string testo5, int a, int b, float grand, float grand1, int f, int g, int tipo)
+            : base(stato.Entra(x1), y1, width1, height1, testo5, a, b, grand, grand1, f, g, tipo)
+        {
+            stato.Esci();
+        }
+
+        public override void Draw(Graphics g)
+        {
+            stato.Entra(0);
+            try { base.Draw(g); }
+            finally { stato.Esci(); }
+        }
+
+        public override void Move(int deltaX, int deltaY)
+        {
+            stato.Entra(0);
+            try { base.Move(deltaX, deltaY); }
+            finally { stato.Esci(); }
+        }
+    }
+}

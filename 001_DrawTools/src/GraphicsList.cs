@@ -21,6 +21,8 @@ namespace DrawTools
 		/// </summary>
 		private const string entryCount = "Count";
 		private const string entryType = "Type";
+        public static float MinWidth = 0.5f;
+        public static float MinHeight = 0.5f;
 
 		// list of DrawObject-derived objects
 		private ArrayList graphicsList;

@@ -16,7 +16,8 @@ namespace GalviVik.Errors
             Error = 1,
             Warning,
             Hint,
-            Message
+            Message,
+            Critical
         }
 
         // --------------------------------
@@ -41,6 +42,7 @@ namespace GalviVik.Errors
         public static void AddMessage(Type messageType, String message)
         {
             if (!enable) return;
+            File.AppendAllText(log, DateTime.Now + " " + messageType + ": " + message + Environment.NewLine);
         }
     }
 }

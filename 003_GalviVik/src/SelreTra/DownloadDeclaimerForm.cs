@@ -212,7 +212,7 @@ You must agree to these terms before you can download.";
 		protected override void SetBackColor()
 		{
 			base.SetBackColor();
-			cbAgree.BackColor = BaseDialogForm.GetDefaultBackColor();
+			cbAgree.BackColor = GetDefaultBackColor();
 			// With no accept button, Enter clicks nothing, so only colorButton1 can return OK.
 			AcceptButton = null;
 			BtnOk.Visible = false;

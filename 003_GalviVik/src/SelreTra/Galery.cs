@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using System.ComponentModel;
-using Raccoom.Windows.Forms;
 
 namespace GalviVik.SelreTra
 {

@@ -4,5 +4,8 @@ namespace DocToolkit
 {
     public class DocumentManager : DocManager
     {
+        public DocumentManager() : base(null)
+        {
+        }
     }
 }

@@ -28,7 +28,7 @@ namespace DrawTools
         public const string CartellaDati = @"C:\WaageEtichetta - Dati";
 
         // Campi che AggiungiElemento.aggiungi sa aggiungere.
-        private static readonly string[] campi = {
+        internal static readonly string[] campi = {
             "PESO", "TARA", "PREZZO", "IMPORTO", "Nome Operatore", "Nome Articolo", "Nome Articolo 2",
             "Cod Articolo", "Data Confezione", "Data Scadenza", "Data", "Ora", "DataStrConfezione",
             "DataStrScadenza", "Lotto", "Data Lotto", "Testo", "BarCode", "Ingredienti",
@@ -329,7 +329,7 @@ namespace DrawTools
         }
 
         /// <summary>Copia il file di layout nella cartella dei dati con il numero dato dall'utente.</summary>
-        private void SalvaLayout()
+        internal void SalvaLayout()
         {
             string[] t = new InputBox().InputBox1("Salva layout", "Numero dell'etichetta (fino a 3 cifre):");
             if (t[0].Length > 0)

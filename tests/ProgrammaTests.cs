@@ -1,0 +1,193 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using DrawTools;
+using Xunit;
+
+namespace DrawTools.Tests
+{
+    public class ProgrammaTests
+    {
+        private const string Vuota = "00000000001000000000000";
+
+        [Fact]
+        public void NuovoLayoutScriveLe53RigheVuote()
+        {
+            Programma.Avvia();
+            File.WriteAllText(Programma.FileLayout, "rotto");
+            new PulituraFile().pulitura();
+            string[] righe = Programma.Layout();
+            Assert.Equal(53, righe.Length);
+            Assert.Equal("01" + Vuota, righe[0]);
+            Assert.Equal("25" + "00000000116000000000000", righe[24]);
+            Assert.Equal("53" + Vuota, righe[52]);
+        }
+
+        [Fact]
+        public void AllAvvioLaTelaEPronta()
+        {
+            Form1 form = Programma.Avvia();
+            Assert.Equal(DrawArea.DrawToolType.Pointer, Form1.drawArea.ActiveTool);
+            Assert.Equal(0, Form1.drawArea.GraphicsList.Count);
+            Assert.Equal(new Size(384, 160), Form1.drawArea.Size);
+            Assert.Equal(17, Form1.comboBox1.Items.Count);
+            Assert.Equal("ARIAL BOLD 20  1x2   8,1 mm.", Form1.comboBox1.Items[16]);
+            Assert.Equal("Modifica", form.Menu.MenuItems[1].Text.Replace("&", ""));
+        }
+
+        [Fact]
+        public void OgniCampoAggiuntoScriveLaSuaRiga()
+        {
+            Form1 form = Programma.Avvia();
+            foreach (string campo in Form1.campi)
+            {
+                string[] prima = Programma.Layout();
+                form.AggiungiCampo(campo);
+                Assert.Equal(campo, Form1.drawArea.GraphicsList[0].Testo1);
+                Assert.True(Form1.drawArea.GraphicsList[0].Selected, campo);
+                string[] dopo = Programma.Layout();
+                var cambiate = Enumerable.Range(0, 53).Where(i => prima[i] != dopo[i]).ToList();
+                Assert.True(cambiate.Count == 1, campo + ": righe cambiate " + cambiate.Count);
+                Assert.Equal("00010001", dopo[cambiate[0]].Substring(2, 8));
+            }
+            Assert.Equal(Form1.campi.Length, Form1.drawArea.GraphicsList.Count);
+        }
+
+        [Fact]
+        public void ControlloFontDaLeMisureCheIlDrawDelCampoAspetta()
+        {
+            Programma.Avvia();
+            // Indice 6: "ARIAL 16       2x2   4,4 mm.", codice 012; Peso disegna in Arial 16 l'altezza 38.
+            string[] r = new ControlloFont().check("PESO", "ARIAL 12       1x1   1,8 mm.", 6, "0000", "0000", "0000");
+            Assert.Equal(new[] { "2", "2", "16", "146", "38", "0", "1" }, r);
+            Assert.Equal("012", Programma.Layout()[0].Substring(10, 3));
+            // Grassetto dall'indice 9; senza scelta vale la descrizione data.
+            Assert.Equal(new[] { "1", "1", "12", "55", "15", "1", "2" }, new ControlloFont().check("PESO", "", 9, "0000", "0000", "0000"));
+        }
+
+        [Fact]
+        public void ModificaSenzaSelezioneEProprietaApplicate()
+        {
+            Form1 form = Programma.Avvia();
+            form.SetStateOfControls();
+            MenuItem modifica = form.Menu.MenuItems[1];
+            foreach (MenuItem voce in modifica.MenuItems)
+                Assert.False(voce.Enabled, voce.Text);
+
+            form.AggiungiCampo("PESO");
+            DrawObject peso = Form1.drawArea.GraphicsList[0];
+            form.SetStateOfControls();
+            Assert.True(modifica.MenuItems[0].Enabled);
+            Programma.Dialoghi(() => Form1.drawArea.GraphicsList.ShowPropertiesDialog(form), f =>
+            {
+                ((NumericUpDown)f.Controls.Find("numericPenWidth", true)[0]).Value = 5;
+                return DialogResult.OK;
+            });
+            Assert.Equal(5, peso.PenWidth);
+        }
+
+        [Fact]
+        public void DisegnoSalvatoERiaperto()
+        {
+            Form1 form = Programma.Avvia();
+            foreach (string campo in new[] { "PESO", "Data", "Tracciabilita 2", "BarCode" })
+                form.AggiungiCampo(campo);
+            Programma.Trascina(Form1.drawArea, 5, 5, 5, 5);
+            string file = Path.GetFullPath("disegno.dtl");
+            Assert.True(form.docManager.SaveDocument(file));
+            Assert.False(form.docManager.Dirty);
+            var prima = Form1.drawArea.GraphicsList;
+            Assert.True(form.docManager.NewDocument());
+            Assert.Equal(0, Form1.drawArea.GraphicsList.Count);
+            Assert.True(form.docManager.OpenDocument(file));
+            var dopo = Form1.drawArea.GraphicsList;
+            Assert.Equal(prima.Count, dopo.Count);
+            for (int i = 0; i < prima.Count; i++)
+            {
+                Assert.Equal(prima[i].GetType(), dopo[i].GetType());
+                Assert.Equal(prima[i].Testo1, dopo[i].Testo1);
+                Assert.Equal(prima[i].GetHandle(1), dopo[i].GetHandle(1));
+                Assert.Equal(prima[i].GetHandle(5), dopo[i].GetHandle(5));
+            }
+
+            File.WriteAllText("nondisegno.dtl", "non è un disegno");
+            var testi = Programma.Dialoghi(() => Assert.False(form.docManager.OpenDocument(Path.GetFullPath("nondisegno.dtl"))), f => DialogResult.OK);
+            Assert.Single(testi);
+            Assert.Contains("nondisegno.dtl", testi[0]);
+            Assert.Same(dopo, Form1.drawArea.GraphicsList);
+            Assert.Equal(file, form.docManager.FileName);
+        }
+
+        [Fact]
+        public void CampoEliminatoRimetteLaRigaVuota()
+        {
+            Form1 form = Programma.Avvia();
+            form.AggiungiCampo("TARA");
+            Assert.NotEqual("02" + Vuota, Programma.Layout()[1]);
+            new CancellaCampiClick().cancellaTest();
+            Assert.Equal(0, Form1.drawArea.GraphicsList.Count);
+            Assert.Equal("02" + Vuota, Programma.Layout()[1]);
+        }
+
+        [Fact]
+        public void LayoutSalvatoConIlNumeroDato()
+        {
+            Form1 form = Programma.Avvia();
+            form.AggiungiCampo("PESO");
+            string copia = Path.GetFullPath(@"C:/WaageEtichetta - Dati/123.txt");
+            File.Delete(copia);
+            bool rifiutata = false;
+            Programma.Dialoghi(() => form.SalvaLayout(), f =>
+            {
+                TextBox box = f.Controls.OfType<TextBox>().Single();
+                var tasto = new KeyPressEventArgs('a');
+                typeof(Control).GetMethod("OnKeyPress", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(box, new object[] { tasto });
+                rifiutata = tasto.Handled && box.MaxLength == 3;
+                box.Text = "123";
+                return DialogResult.OK;
+            });
+            Assert.True(rifiutata);
+            Assert.Equal(Programma.Layout(), File.ReadAllLines(copia));
+        }
+
+        [Fact]
+        public void EtichettaSpeditaAllaBilancia()
+        {
+            Form1 form = Programma.Avvia();
+            var ascolto = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 1234);
+            ascolto.Start();
+            try
+            {
+                var testi = Programma.Dialoghi(() => Assert.False(form.Invia("999.0.0.1")), f => DialogResult.OK);
+                Assert.Contains("non valido", testi.Single());
+                Assert.False(ascolto.Pending());
+
+                form.AggiungiCampo("PESO");
+                Programma.Trascina(Form1.drawArea, 5, 5, 5, 5);
+                DrawObject peso = Form1.drawArea.GraphicsList[0];
+                Rectangle campo = Rectangle.FromLTRB(peso.GetHandle(1).X, peso.GetHandle(1).Y, peso.GetHandle(5).X + 1, peso.GetHandle(5).Y + 1);
+                var ricevuta = System.Threading.Tasks.Task.Run(() => ScaleStandIn.Scale.Receive(ascolto));
+                testi = Programma.Dialoghi(() => Assert.True(form.Invia("127.0.0.1")), f => DialogResult.OK);
+                using (Bitmap bmp = ricevuta.Result)
+                {
+                    Assert.Equal(160, bmp.Height);
+                    int scuri = 0;
+                    for (int y = 0; y < bmp.Height; y++)
+                        for (int x = 0; x < bmp.Width; x++)
+                            if (bmp.GetPixel(x, y).ToArgb() == Color.Black.ToArgb() && !(x == 7 && y == 0))
+                            {
+                                Assert.True(campo.Contains(x, y), x + "," + y);
+                                scuri++;
+                            }
+                    Assert.True(scuri > 20);
+                }
+            }
+            finally
+            {
+                ascolto.Stop();
+            }
+        }
+    }
+}

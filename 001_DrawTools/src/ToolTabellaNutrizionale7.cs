@@ -1,0 +1,28 @@
+namespace DrawTools
+{
+    /// <summary>
+    /// Settings for TabellaNutrizionale7 fields. The field has no slot in DrawArea's tools, so only the static
+    /// settings that AggiungiElemento, CancellaCampiClick and ImpostaBlocco set are kept here.
+    /// </summary>
+    public class ToolTabellaNutrizionale7
+    {
+        public static int altez = 0;
+        public static int larg = 0;
+        public static string blocco = "NO";
+
+        public static void SetBlocco(string id)
+        {
+            blocco = id;
+        }
+
+        public static void SetAltez(int id)
+        {
+            altez = id;
+        }
+
+        public static void SetLarg(int id)
+        {
+            larg = id;
+        }
+    }
+}

@@ -12,6 +12,12 @@ namespace DrawTools.Tests
     {
         public static readonly string FileLayout = Path.GetFullPath(@"C:/WaageEtichetta - Dati/WriteLines.txt");
 
+        static Programma()
+        {
+            // The data folder is there before the program starts, as on the scale's PC.
+            Directory.CreateDirectory(Path.GetDirectoryName(FileLayout));
+        }
+
         public static Form1 Avvia()
         {
             Form1 form = new Form1();
@@ -73,7 +79,9 @@ namespace DrawTools.Tests
 
         private static string Testi(Control c)
         {
-            string s = c.Text;
+            // Mono's message box paints its text itself and keeps it in a field.
+            FieldInfo messaggio = c.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+            string s = c.Text + (messaggio != null ? " " + messaggio.GetValue(c) : "");
             foreach (Control figlio in c.Controls)
                 s += " " + Testi(figlio);
             return s;

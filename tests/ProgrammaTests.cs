@@ -167,7 +167,9 @@ namespace DrawTools.Tests
                 form.AggiungiCampo("PESO");
                 Programma.Trascina(Form1.drawArea, 5, 5, 5, 5);
                 DrawObject peso = Form1.drawArea.GraphicsList[0];
-                Rectangle campo = Rectangle.FromLTRB(peso.GetHandle(1).X, peso.GetHandle(1).Y, peso.GetHandle(5).X + 1, peso.GetHandle(5).Y + 1);
+                Rectangle campo = Rectangle.FromLTRB(peso.GetHandle(1).X, peso.GetHandle(1).Y, peso.GetHandle(5).X, peso.GetHandle(5).Y);
+                // The field's frame is drawn on its border.
+                campo.Inflate(2, 2);
                 var ricevuta = System.Threading.Tasks.Task.Run(() => ScaleStandIn.Scale.Receive(ascolto));
                 testi = Programma.Dialoghi(() => Assert.True(form.Invia("127.0.0.1")), f => DialogResult.OK);
                 using (Bitmap bmp = ricevuta.Result)

@@ -106,8 +106,7 @@ namespace DrawTools
             docManager.DocChangedEvent += delegate { Text = "Etichetta - " + docManager.Title; };
             drawArea.SetNome1(Application.StartupPath + "\\bmp\\barCode.bmp");
             drawArea.Initialize(this, docManager);
-            // La tela parte vuota, e così il file di layout.
-            Directory.CreateDirectory(CartellaDati);
+            // La tela parte vuota, e così il file di layout (la cartella dei dati c'è già).
             NuovoLayout();
             Text = "Etichetta - " + docManager.Title;
         }

@@ -56,6 +56,28 @@ namespace DrawTools.Tests
         }
 
         [Fact]
+        public void OgniStrumentoAggiungeIlSuoOggetto()
+        {
+            Form1 form = Programma.Avvia();
+            for (int i = 1; i < Form1.strumenti.GetLength(0); i++)
+            {
+                DrawArea.DrawToolType tipo = (DrawArea.DrawToolType)Form1.strumenti[i, 0];
+                Form1.drawArea.GraphicsList = new GraphicsList();
+                form.ScegliStrumento(tipo);
+                Assert.Equal(tipo, Form1.drawArea.ActiveTool);
+                Programma.Trascina(Form1.drawArea, 120, 90, 60, 40);
+                Assert.True(Form1.drawArea.GraphicsList.Count == 1, tipo.ToString());
+                DrawObject o = Form1.drawArea.GraphicsList[0];
+                Assert.True(o.Selected, tipo.ToString());
+                Assert.Equal(DrawArea.DrawToolType.Pointer, Form1.drawArea.ActiveTool);
+                if (o.HandleCount == 8)
+                    Assert.True(o.GetHandle(1).X <= o.GetHandle(5).X && o.GetHandle(1).Y <= o.GetHandle(5).Y, tipo + " non normalizzato");
+                if (Form1.strumenti[i, 2] != null)
+                    Assert.Equal(Form1.strumenti[i, 2], o.Testo1);
+            }
+        }
+
+        [Fact]
         public void ControlloFontDaLeMisureCheIlDrawDelCampoAspetta()
         {
             Programma.Avvia();

@@ -41,15 +41,15 @@ namespace DrawTools
             "Intestazione Linea 5" };
 
         // Strumenti con un posto in DrawArea.tools[]: tipo, classe dello strumento, campo che crea.
-        private static readonly object[,] strumenti = {
+        internal static readonly object[,] strumenti = {
             { DrawArea.DrawToolType.Pointer, null, null },
             { DrawArea.DrawToolType.Rectangle, null, null },
             { DrawArea.DrawToolType.Ellipse, null, null },
             { DrawArea.DrawToolType.Line, null, null },
             { DrawArea.DrawToolType.Polygon, null, null },
             { DrawArea.DrawToolType.Text, null, null },
-            { DrawArea.DrawToolType.Text1, typeof(ToolText1), "Testo" },
-            { DrawArea.DrawToolType.Text2, typeof(ToolText2), "Testo" },
+            { DrawArea.DrawToolType.Text1, null, null },
+            { DrawArea.DrawToolType.Text2, null, null },
             { DrawArea.DrawToolType.Image, null, null },
             { DrawArea.DrawToolType.PESO, typeof(ToolPeso), "PESO" },
             { DrawArea.DrawToolType.Tara, typeof(ToolTara), "TARA" },
@@ -153,6 +153,7 @@ namespace DrawTools
                 string campo = (string)strumenti[i, 2];
                 if ((DrawArea.DrawToolType)strumenti[i, 0] != tipo || tool == null)
                     continue;
+                DrawObject.lastTesto1 = campo;
                 ControlloFont cf = new ControlloFont();
                 string[] r = cf.check(campo, cf.controlloFont1("001", campo), comboBox1.SelectedIndex, "0000", "0000", "0000");
                 Imposta(tool, "SetNome1", campo);

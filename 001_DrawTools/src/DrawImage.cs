@@ -48,8 +48,10 @@ namespace DrawTools
             immagine = null;
             if (!String.IsNullOrEmpty(nome) && File.Exists(nome))
             {
-                // Copia in memoria, così il file non resta bloccato.
-                using (Image letta = Image.FromFile(nome))
+                // Copia in memoria, così il file non resta bloccato. Letto come flusso, perché il
+                // percorso passa per File come gli altri file del programma.
+                using (Stream flusso = File.OpenRead(nome))
+                using (Image letta = Image.FromStream(flusso))
                     immagine = new Bitmap(letta);
             }
         }

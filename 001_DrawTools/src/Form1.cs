@@ -28,7 +28,7 @@ namespace DrawTools
         public const string CartellaDati = @"C:\WaageEtichetta - Dati";
 
         // Campi che AggiungiElemento.aggiungi sa aggiungere.
-        private static readonly string[] campi = {
+        internal static readonly string[] campi = {
             "PESO", "TARA", "PREZZO", "IMPORTO", "Nome Operatore", "Nome Articolo", "Nome Articolo 2",
             "Cod Articolo", "Data Confezione", "Data Scadenza", "Data", "Ora", "DataStrConfezione",
             "DataStrScadenza", "Lotto", "Data Lotto", "Testo", "BarCode", "Ingredienti",
@@ -41,15 +41,15 @@ namespace DrawTools
             "Intestazione Linea 5" };
 
         // Strumenti con un posto in DrawArea.tools[]: tipo, classe dello strumento, campo che crea.
-        private static readonly object[,] strumenti = {
+        internal static readonly object[,] strumenti = {
             { DrawArea.DrawToolType.Pointer, null, null },
             { DrawArea.DrawToolType.Rectangle, null, null },
             { DrawArea.DrawToolType.Ellipse, null, null },
             { DrawArea.DrawToolType.Line, null, null },
             { DrawArea.DrawToolType.Polygon, null, null },
             { DrawArea.DrawToolType.Text, null, null },
-            { DrawArea.DrawToolType.Text1, typeof(ToolText1), "Testo" },
-            { DrawArea.DrawToolType.Text2, typeof(ToolText2), "Testo" },
+            { DrawArea.DrawToolType.Text1, null, null },
+            { DrawArea.DrawToolType.Text2, null, null },
             { DrawArea.DrawToolType.Image, null, null },
             { DrawArea.DrawToolType.PESO, typeof(ToolPeso), "PESO" },
             { DrawArea.DrawToolType.Tara, typeof(ToolTara), "TARA" },
@@ -106,8 +106,7 @@ namespace DrawTools
             docManager.DocChangedEvent += delegate { Text = "Etichetta - " + docManager.Title; };
             drawArea.SetNome1(Application.StartupPath + "\\bmp\\barCode.bmp");
             drawArea.Initialize(this, docManager);
-            // La tela parte vuota, e così il file di layout.
-            Directory.CreateDirectory(CartellaDati);
+            // La tela parte vuota, e così il file di layout (la cartella dei dati c'è già).
             NuovoLayout();
             Text = "Etichetta - " + docManager.Title;
         }
@@ -154,6 +153,7 @@ namespace DrawTools
                 string campo = (string)strumenti[i, 2];
                 if ((DrawArea.DrawToolType)strumenti[i, 0] != tipo || tool == null)
                     continue;
+                DrawObject.lastTesto1 = campo;
                 ControlloFont cf = new ControlloFont();
                 string[] r = cf.check(campo, cf.controlloFont1("001", campo), comboBox1.SelectedIndex, "0000", "0000", "0000");
                 Imposta(tool, "SetNome1", campo);
@@ -329,7 +329,7 @@ namespace DrawTools
         }
 
         /// <summary>Copia il file di layout nella cartella dei dati con il numero dato dall'utente.</summary>
-        private void SalvaLayout()
+        internal void SalvaLayout()
         {
             string[] t = new InputBox().InputBox1("Salva layout", "Numero dell'etichetta (fino a 3 cifre):");
             if (t[0].Length > 0)

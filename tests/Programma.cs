@@ -18,12 +18,26 @@ namespace DrawTools.Tests
             Directory.CreateDirectory(Path.GetDirectoryName(FileLayout));
         }
 
+        private static Form1 aperta;
+
         public static Form1 Avvia()
         {
-            Form1 form = new Form1();
+            Chiudi();
+            Form1 form = aperta = new Form1();
             form.Show();
             Application.DoEvents();
             return form;
+        }
+
+        /// <summary>
+        /// Disposes the window, which lets go of the dialogs it owned: left to the finalizer,
+        /// their disposal reaches the window's disposed fonts.
+        /// </summary>
+        public static void Chiudi()
+        {
+            if (aperta != null)
+                aperta.Dispose();
+            aperta = null;
         }
 
         public static string[] Layout()

@@ -8,8 +8,13 @@ using Xunit;
 
 namespace DrawTools.Tests
 {
-    public class ProgrammaTests
+    public class ProgrammaTests : IDisposable
     {
+        public void Dispose()
+        {
+            Programma.Chiudi();
+        }
+
         private const string Vuota = "00000000001000000000000";
 
         [Fact]

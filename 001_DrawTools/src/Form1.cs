@@ -81,7 +81,7 @@ namespace DrawTools
             { DrawArea.DrawToolType.Intestazione4, typeof(ToolIntestazione4), "Intestazione Linea 4" },
             { DrawArea.DrawToolType.Intestazione5, typeof(ToolIntestazione5), "Intestazione Linea 5" } };
 
-        public DocToolkit.DocManager docManager;
+        internal DocToolkit.DocManager docManager;
         private MainMenu mainMenu1;
         private MenuItem menuDelete, menuSelectAll, menuFront, menuBack, menuProperties, menuTextProperties;
         private TextBox textBoxIP;

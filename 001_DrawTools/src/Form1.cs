@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Drawing.Text;
-using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 

@@ -459,6 +459,45 @@ namespace DrawTools
 		
 
 
+		public delegate void SetEnableActionsHandler(bool Value);
+
+		public event SetEnableActionsHandler SetEnableActions;
+		public void SetEnableControls(bool Value)
+		{
+			if (SetEnableActions != null) SetEnableActions(Value);
+
+			// Disabling the controls puts the canvas in crop mode, where Escape cancels the crop.
+			if (!Value)
+				SetDisableFromCrop = true;
+			else
+				SetDisableFromCrop = false;
+		}
+
+		public bool SetDisableFromCrop = false;
+
+		public bool resizeOrMoveInPointer = false;
+
+		public PanelBaseProperties CurrentPanel = null;
+
+		public bool fastDrawing=false;
+		public bool firstPaintWhenMove=true;
+        public void InitPanelProperties(Control parent, PanelBaseProperties panelProperties)
+        {
+            // Only the first call for a panel attaches it; later calls leave it unchanged. The
+            // parent must be a PictureBox, because it is cast without a check.
+            if ((panelProperties != null) && (panelProperties.Parent == null))
+            {
+                panelProperties.Parent = parent;
+                panelProperties.Width = parent.Width;
+                panelProperties.Height = parent.Height;
+
+                if (((PictureBox)parent).Image != null)
+                    panelProperties.BackgroundImage = (Image)((PictureBox)parent).Image.Clone();
+
+                if (ToolProperties.IsResolution800To600())
+                    panelProperties.ResizeByResolution();
+            }
+        }
         private void DrawArea_Load(object sender, EventArgs e)
         {
             Console.WriteLine("\n\nCaricamento della schermata iniziale di drawArea.... \n\n");

@@ -15,6 +15,11 @@ namespace DrawTools
 		{
 		}
 
+		public DrawEllipse(float x, float y, float width, float height, ShapeProperties shapeToolProperties)
+			: base(x, y, width, height, shapeToolProperties)
+		{
+		}
+
 		public override void Draw(Graphics g)
 		{
 			Pen pen = new Pen(Color, PenWidth);

@@ -53,7 +53,7 @@ namespace DrawTools
             else
             {
                 Pen pen = new Pen(Color.Gray, 1);
-                g.DrawRectangle(pen, Rectangle);
+                g.DrawRectangle(pen, Rectangle.X, Rectangle.Y, Rectangle.Width, Rectangle.Height);
                 pen.Dispose();
             }
         }

@@ -14,12 +14,21 @@ namespace DrawTools
 	{
 		private const string entryRectangle = "Rect";
 
-		private Rectangle rectangle;
+		private RectangleF rectangle;
 
-		protected Rectangle Rectangle
+		/// <summary>
+		/// Float, so that the shapes placed in inches keep their size; the label fields use whole
+		/// pixels.
+		/// </summary>
+		protected RectangleF Rectangle
 		{
 			get { return rectangle; }
 			set { rectangle = value; }
+		}
+
+		public RectangleF RectangleReadOnly
+		{
+			get { return rectangle; }
 		}
 
 		/// <summary>
@@ -35,10 +44,31 @@ namespace DrawTools
 			Initialize();
 		}
 
+		public DrawRectangle(float x, float y, float width, float height, ShapeProperties shapeToolProperties)
+		{
+			SetRectangle(x, y, width, height);
+			DrawObjectProperties = shapeToolProperties;
+			Initialize();
+		}
+
+		protected void SetRectangle(float x, float y, float width, float height)
+		{
+			rectangle = new RectangleF(x, y, width, height);
+		}
+
+		/// <summary>
+		/// The rectangle with its corners in order, whichever way it was dragged.
+		/// </summary>
+		public RectangleF GetRealRect()
+		{
+			return GetNormalizedRectangle(rectangle);
+		}
+
 		public override void Draw(Graphics g)
 		{
 			Pen pen = new Pen(Color, PenWidth);
-			g.DrawRectangle(pen, GetNormalizedRectangle(rectangle));
+			RectangleF r = GetNormalizedRectangle(rectangle);
+			g.DrawRectangle(pen, r.X, r.Y, r.Width, r.Height);
 			pen.Dispose();
 		}
 
@@ -49,6 +79,7 @@ namespace DrawTools
 
 		public override Point GetHandle(int handleNumber)
 		{
+			Rectangle rectangle = System.Drawing.Rectangle.Truncate(this.rectangle);
 			int xCenter = rectangle.X + rectangle.Width / 2;
 			int yCenter = rectangle.Y + rectangle.Height / 2;
 			switch (handleNumber)
@@ -120,10 +151,10 @@ namespace DrawTools
 		/// </summary>
 		public override void MoveHandleTo(Point point, int handleNumber)
 		{
-			int left = rectangle.Left;
-			int top = rectangle.Top;
-			int right = rectangle.Right;
-			int bottom = rectangle.Bottom;
+			float left = rectangle.Left;
+			float top = rectangle.Top;
+			float right = rectangle.Right;
+			float bottom = rectangle.Bottom;
 			switch (handleNumber)
 			{
 				case 1:
@@ -155,7 +186,7 @@ namespace DrawTools
 					left = point.X;
 					break;
 			}
-			rectangle = new Rectangle(left, top, right - left, bottom - top);
+			rectangle = new RectangleF(left, top, right - left, bottom - top);
 		}
 
 		public override bool IntersectsWith(Rectangle r)
@@ -182,7 +213,7 @@ namespace DrawTools
 
 		public override void LoadFromStream(SerializationInfo info, int orderNumber)
 		{
-			rectangle = (Rectangle)info.GetValue(String.Format(CultureInfo.InvariantCulture, "{0}{1}", entryRectangle, orderNumber), typeof(Rectangle));
+			rectangle = (RectangleF)info.GetValue(String.Format(CultureInfo.InvariantCulture, "{0}{1}", entryRectangle, orderNumber), typeof(RectangleF));
 			base.LoadFromStream(info, orderNumber);
 		}
 
@@ -210,6 +241,16 @@ namespace DrawTools
 		public static Rectangle GetNormalizedRectangle(Rectangle r)
 		{
 			return GetNormalizedRectangle(r.X, r.Y, r.X + r.Width, r.Y + r.Height);
+		}
+
+		public static RectangleF GetNormalizedRectangle(RectangleF r)
+		{
+			return GetNormalizedRectangle(r.Location, new PointF(r.Right, r.Bottom));
+		}
+
+		public static RectangleF GetNormalizedRectangle(PointF p1, PointF p2)
+		{
+			return RectangleF.FromLTRB(Math.Min(p1.X, p2.X), Math.Min(p1.Y, p2.Y), Math.Max(p1.X, p2.X), Math.Max(p1.Y, p2.Y));
 		}
 	}
 }

@@ -147,9 +147,9 @@ namespace DrawTools
             StringFormat stringFormat = GetStringFormat();
             Brush brush = GetBrush(g.PageUnit);
             int rot = (int)(((TextProperties)DrawObjectProperties).Rotate.PropValue);
-            // Rotation only counts for Simple text; the curved layouts ignore it here and
+            // Rotation only counts for plain (None) text; the curved layouts ignore it here and
             // DrawCircle reads it as a start angle.
-            if ((rot != 0) && (TextPathType)(((TextProperties)DrawObjectProperties).TextType.PropValue) == TextPathType.Simple)
+            if ((rot != 0) && (TextPathType)(((TextProperties)DrawObjectProperties).TextType.PropValue) == TextPathType.None)
                 DrawRotate(g, brush, rot, stringFormat, IsPrinting, gr);
             else
             {
@@ -159,7 +159,7 @@ namespace DrawTools
                     DrawArc(g, brush, IsPrinting, gr);
                 if ((TextPathType)(((TextProperties)DrawObjectProperties).TextType.PropValue) == TextPathType.Circle)
                     DrawCircle(g, brush, IsPrinting, gr);
-                if ((TextPathType)(((TextProperties)DrawObjectProperties).TextType.PropValue) == TextPathType.Simple)
+                if ((TextPathType)(((TextProperties)DrawObjectProperties).TextType.PropValue) == TextPathType.None)
                     DrawSimple(g, IsPrinting, brush, stringFormat, gr);
             }
             // The brush is disposed here even when DrawSimple replaced it for printing; the

@@ -15,28 +15,10 @@ namespace DrawTools
 {
 	public partial class DrawArea : UserControl
 	{
-		public delegate void SetEnableActionsHandler(bool Value);
-
-		public event SetEnableActionsHandler SetEnableActions;
-		public void SetEnableControls(bool Value)
-		{
-			if (SetEnableActions != null) SetEnableActions(Value);
-
-			// Disabling the controls puts the canvas in crop mode, where Escape cancels the crop.
-			if (!Value)
-				SetDisableFromCrop = true;
-			else
-				SetDisableFromCrop = false;
-		}
-
 		[DllImport("gdi32.dll", CharSet = CharSet.Auto, SetLastError = true)]
 		static extern IntPtr CreateCompatibleBitmap(IntPtr hDC, int width, int height);
 
 		private System.ComponentModel.Container components = null;
-
-		public bool SetDisableFromCrop = false;
-
-		public bool resizeOrMoveInPointer = false;
 
 		public PanelBaseProperties panelPictureProperties
 		{
@@ -54,8 +36,6 @@ namespace DrawTools
 				return m_tools[(int)DrawToolType.Pointer].panelProperties;
 			}
 		}
-
-		public PanelBaseProperties CurrentPanel = null;
 
 		public enum DrawToolType
 		{
@@ -149,8 +129,6 @@ namespace DrawTools
 		private float verticalOffset=0.01f;
 		private float horizontalOffset=0.01f;
 
-		public bool fastDrawing=false;
-		public bool firstPaintWhenMove=true;
 		public Image backgroundImage=null;
 		public Graphics backgroundGraphics=null;
 		#endregion
@@ -332,23 +310,6 @@ namespace DrawTools
                 CurrentPanel.BringToFront();
         }
 
-        public void InitPanelProperties(Control parent, PanelBaseProperties panelProperties)
-        {
-            // Only the first call for a panel attaches it; later calls leave it unchanged. The
-            // parent must be a PictureBox, because it is cast without a check.
-            if ((panelProperties != null) && (panelProperties.Parent == null))
-            {
-                panelProperties.Parent = parent;
-                panelProperties.Width = parent.Width;
-                panelProperties.Height = parent.Height;
-
-                if (((PictureBox)parent).Image != null)
-                    panelProperties.BackgroundImage = (Image)((PictureBox)parent).Image.Clone();
-
-                if (ToolProperties.IsResolution800To600())
-                    panelProperties.ResizeByResolution();
-            }
-        }
 
 		public void SetPanelsPropertiesInfo(Control parent)
 		{
@@ -621,30 +582,16 @@ namespace DrawTools
 	public abstract class DrawObject :IDisposable 
 	{
 		#region entries
-		public static string snotfound = "property not found: ";
 		private const string entryPenColor = "PenColor";
 		private const string entryPenWidth = "PenWidth";
 		#endregion
 
 		#region members
-        private ToolProperties FDrawObjectProperties = null;
-
-        public ToolProperties DrawObjectProperties
-        {
-            get { return FDrawObjectProperties; }
-            set { FDrawObjectProperties = value; }
-        }
 
 		/// <summary>
 		/// These static defaults are shared by every object. Initialize copies them into each new
 		/// shape, so pen settings carry over to the next shape.
 		/// </summary>
-		private static Color lastUsedPenColor = Color.Black;
-		public static Color LastUsedPenColor
-		{
-			get{return lastUsedPenColor;}
-			set{lastUsedPenColor=value;}
-		}
 
 		private static float lastUsedPenWidth = 0.003937008f;
 		public static float LastUsedPenWidth
@@ -670,12 +617,6 @@ namespace DrawTools
 			}
 		}
 
-		private Color penColor;
-		public Color PenColor
-		{
-			get{return penColor;}
-			set{penColor=value;}
-		}
 
 
 		private float penWidth;
@@ -685,25 +626,12 @@ namespace DrawTools
 			set{penWidth=value;}
 		}
 
-		//Состояние графического объекта
-		private GraphicsState graphicsState = null;
 
 		public virtual int HandleCount 
 		{
 			get {return 0;}
 		}
-
-		private DrawObjectEventHandler objectChanged;
 		#endregion
-
-		public DrawObjectEventHandler ObjectChanged
-		{set{objectChanged = value;}
-			get{return objectChanged;}
-		}
-
-        protected virtual void CreateDrawObjectProperties()
-        {
-        }
 
 		#region	methods
 
@@ -718,64 +646,6 @@ namespace DrawTools
 			Dispose();
 		}
 
-		public virtual void Dispose()
-		{
-			graphicsState = null;
-            if (FDrawObjectProperties != null)
-            {
-                FDrawObjectProperties.Dispose();
-                FDrawObjectProperties = null;
-            }
-			objectChanged = null;
-		}
-
-		public virtual void DisplayToolObjectProperties()
-		{
-            if (DrawObjectProperties.Parent != null)
-				DrawObjectProperties.DisplayActiveToolProperties
-					(DrawObjectProperties.Parent,DrawObjectProperties.BackColor,DrawObjectProperties.MainDrawArea,DrawObjectProperties.PanelProperties);
-		}
-
-		protected virtual void SetGraphicProperties(Graphics g)
-		{
-			//Сохраняет текущее состояние нашего Graphics 
-			graphicsState = g.Save();
-		}	
-		
-		protected void SetBaseGraphicProperties(Graphics g)
-		{
-			graphicsState = g.Save();
-		}	
-
-		protected virtual void ResetGraphicProperties(Graphics g)
-		{
-			g.Restore(graphicsState);
-		}
-    
-		public virtual void Draw(Graphics g,GraphicsList gr)
-		{
-		}
-
-		/// <summary>
-		/// Method was designed for use in RTF tables
-		/// There is no any drag drop stuff inside
-		/// In this case we save easy states of shapes but not serialize
-		/// Just NOT draw pixel graphics list
-		/// </summary>
-		public virtual void DrawSimple(Graphics g,GraphicsList gr)
-		{
-			this.Draw(g,gr);
-		}
-
-		public virtual void Draw(Graphics g,bool IsPrinting,GraphicsList gr)
-		{
-			this.Draw(g,gr);
-		}
-
-		public virtual void DrawForCropBitmap(Graphics g,GraphicsList gr,bool CallFromCropDrawing)
-		{
-			this.Draw(g,gr);
-		}
 
 		public virtual PointF GetHandle(int handleNumber)
 		{
@@ -808,28 +678,17 @@ namespace DrawTools
 			return -1;
 		}
     
-		public virtual bool PointInObject(PointF point)
-		{
-			return false;
-		}
 
 		public virtual Cursor GetHandleCursor(int handleNumber)
 		{
 			return Cursors.Default;
 		}
     
-		public virtual bool IntersectsWith(RectangleF rectangle)
-		{
-			return false;
-		}
 
 		public virtual void Move(float deltaX, float deltaY)
 		{
 		}
 
-		public virtual void MoveHandleTo(PointF point, int handleNumber)
-		{
-		}
 
 		public virtual void Dump()
 		{
@@ -854,6 +713,7 @@ namespace DrawTools
 			info.AddValue(String.Format(CultureInfo.InvariantCulture,"{0}{1}",entryPenWidth,orderNumber),PenWidth);
 		}
 
+
 		///<summary>
 		///Deserializes the object
 		///</summary>
@@ -873,16 +733,6 @@ namespace DrawTools
 				DrawObject.AddToErrorLog(errorLog,entryPenWidth);
 			}
 		}
-
-		public static void AddToErrorLog(ArrayList errorLog,String propertyName)
-		{
-			errorLog.Add(snotfound + propertyName);
-		}
-
-
-		public virtual void OnMouseDblClick(DrawArea drawArea,DrawMouseEventArgs e)
-		{
-		}		
 
 		public virtual void Assign(DrawObject fromObject)
 		{

@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.Text;
@@ -417,6 +418,116 @@ namespace DrawTools
 		   
 		}
 
+		public static string snotfound = "property not found: ";
+        private ToolProperties FDrawObjectProperties = null;
+
+        public ToolProperties DrawObjectProperties
+        {
+            get { return FDrawObjectProperties; }
+            set { FDrawObjectProperties = value; }
+        }
+		private static Color lastUsedPenColor = Color.Black;
+		public static Color LastUsedPenColor
+		{
+			get{return lastUsedPenColor;}
+			set{lastUsedPenColor=value;}
+		}
+		private Color penColor;
+		public Color PenColor
+		{
+			get{return penColor;}
+			set{penColor=value;}
+		}
+		//Состояние графического объекта
+		private GraphicsState graphicsState = null;
+		private DrawObjectEventHandler objectChanged;
+
+		public DrawObjectEventHandler ObjectChanged
+		{set{objectChanged = value;}
+			get{return objectChanged;}
+		}
+
+        protected virtual void CreateDrawObjectProperties()
+        {
+        }
+		public virtual void Dispose()
+		{
+			graphicsState = null;
+            if (FDrawObjectProperties != null)
+            {
+                FDrawObjectProperties.Dispose();
+                FDrawObjectProperties = null;
+            }
+			objectChanged = null;
+		}
+
+		public virtual void DisplayToolObjectProperties()
+		{
+            if (DrawObjectProperties.Parent != null)
+				DrawObjectProperties.DisplayActiveToolProperties
+					(DrawObjectProperties.Parent,DrawObjectProperties.BackColor,DrawObjectProperties.MainDrawArea,DrawObjectProperties.PanelProperties);
+		}
+
+		protected virtual void SetGraphicProperties(Graphics g)
+		{
+			//Сохраняет текущее состояние нашего Graphics 
+			graphicsState = g.Save();
+		}	
+		
+		protected void SetBaseGraphicProperties(Graphics g)
+		{
+			graphicsState = g.Save();
+		}	
+
+		protected virtual void ResetGraphicProperties(Graphics g)
+		{
+			g.Restore(graphicsState);
+		}
+    
+		public virtual void Draw(Graphics g,GraphicsList gr)
+		{
+		}
+
+		/// <summary>
+		/// Method was designed for use in RTF tables
+		/// There is no any drag drop stuff inside
+		/// In this case we save easy states of shapes but not serialize
+		/// Just NOT draw pixel graphics list
+		/// </summary>
+		public virtual void DrawSimple(Graphics g,GraphicsList gr)
+		{
+			this.Draw(g,gr);
+		}
+
+		public virtual void Draw(Graphics g,bool IsPrinting,GraphicsList gr)
+		{
+			this.Draw(g,gr);
+		}
+
+		public virtual void DrawForCropBitmap(Graphics g,GraphicsList gr,bool CallFromCropDrawing)
+		{
+			this.Draw(g,gr);
+		}
+		public virtual bool PointInObject(PointF point)
+		{
+			return false;
+		}
+		public virtual bool IntersectsWith(RectangleF rectangle)
+		{
+			return false;
+		}
+		public virtual void MoveHandleTo(PointF point, int handleNumber)
+		{
+		}
+		public static void AddToErrorLog(ArrayList errorLog,String propertyName)
+		{
+			errorLog.Add(snotfound + propertyName);
+		}
+
+
+		public virtual void OnMouseDblClick(DrawArea drawArea,DrawMouseEventArgs e)
+		{
+		}		
 	  private static readonly object _locker = new Object();
       #endregion
 	}
@@ -1044,6 +1155,24 @@ namespace DrawTools
 		}
 
 		#endregion
+
+	protected float X = 0f, Y = 0f;
+	/// <summary>
+	/// Stores the last pointer position so move handlers can skip events where the pointer has not
+	/// moved.
+	/// </summary>
+	protected virtual void KeepPosition(DrawMouseEventArgs e)
+	{
+		X = e.X;
+		Y = e.Y;
+	}
+
+	public virtual void OnMouseDown(DrawArea drawArea, DrawMouseEventArgs e) {}
+	public virtual void OnMouseMove(DrawArea drawArea, DrawMouseEventArgs e) {}
+	public virtual void OnMouseUp(DrawArea drawArea, DrawMouseEventArgs e) {}
+
+  public  PanelBaseProperties panelProperties;
+  public virtual void DisplayActiveToolProperties(Control aParent, System.Drawing.Color aColor, DrawArea drawArea) {}
 	}
 
 	#endregion
@@ -1115,7 +1244,34 @@ namespace DrawTools
 		}
 
 		#endregion
-		
+
+	/// <summary>
+	/// Treats GraphicsList[0] as the object just drawn. It is normalized before the pointer tool
+	/// becomes active again.
+	/// </summary>
+	public override void OnMouseUp(DrawArea drawArea, DrawMouseEventArgs e)
+	{
+		// Make sure that the new object is normalized
+		drawArea.GraphicsList[0].Normalize();
+
+		// Switch back to the pointer tool
+		drawArea.ActiveTool = DrawArea.DrawToolType.Pointer;
+		drawArea.firstPaintWhenMove = true;
+		drawArea.fastDrawing = false;
+
+		drawArea.Capture = false;
+		drawArea.Refresh();
+    drawArea.SetDirty();
+	}
+
+  /// <summary>
+  /// Turns fast drawing on for the drag. OnMouseUp turns it off again.
+  /// </summary>
+  protected void SetDrawingValues(DrawArea drawArea)
+  {
+		drawArea.firstPaintWhenMove = true;
+		drawArea.fastDrawing = true;
+  }
 	}
 
 	#endregion

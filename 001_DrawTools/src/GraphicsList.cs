@@ -42,6 +42,162 @@ namespace DrawTools
                 salvataggio = value;
             }
         }
+        public static float InchConst = 25.4f;
+        private bool isDrawingForBitmap=false;
+        public bool IsDrawingForBitmap
+        {
+            get { return isDrawingForBitmap; }
+        }
+        private PanelBaseProperties toolPanelBaseProperties;
+        public PanelBaseProperties ToolPanelBaseProperties
+        {
+            get { return toolPanelBaseProperties; }
+            set { toolPanelBaseProperties = value; }
+        }
+
+
+        private System.Windows.Forms.Control toolParent;
+        public System.Windows.Forms.Control ToolParent
+        {
+            get { return toolParent; }
+            set { toolParent = value; }
+        }
+
+        private System.Drawing.Color toolBackColor;
+        public System.Drawing.Color ToolBackColor
+        {
+            get { return toolBackColor; }
+            set { toolBackColor = value; }
+        }
+
+        public DrawArea toolMainDrawArea;
+        public DrawArea ToolMainDrawArea
+        {
+            get { return toolMainDrawArea; }
+            set { toolMainDrawArea = value; }
+        }
+		/// <summary>
+		/// Flag to indicate whether the drawArea in Crop modus
+		/// </summary>
+		private bool m_BeforeGetCrop = false;
+		
+		/// <summary>
+		/// Flag to indicate which crop mode shouyld be drawn
+		/// </summary>
+		private CropExtProperties.CropMode m_CropMode = CropExtProperties.CropMode.None;
+
+		/// <summary>
+		/// Flag to indicate whether the crop in Crop modus
+		/// </summary>
+		private bool m_DrawCrop = false;
+		/// <summary>
+		/// Rulers and measure
+		/// </summary>
+		private Measure measure;
+		public Measure Measure
+		{
+			get {return measure;}
+			set {measure = value;}
+		}
+		
+		/// <summary>
+		/// Label Format object
+		/// </summary>
+		private LabelType format;
+		public LabelType Format
+		{
+			get {return format;}
+			set {format = value;}
+		}
+		public bool BeforeGetCrop
+		{
+			get {return m_BeforeGetCrop;}
+			set {m_BeforeGetCrop = value;}
+		}
+		
+		private RectangleF m_CropRectangle;
+		public RectangleF CropRectangle
+		{
+			get {return m_CropRectangle;}
+			set {m_CropRectangle = value;}
+		}
+		
+		public CropExtProperties.CropMode DrawCropMode
+		{
+			get {return m_CropMode;}
+			set {m_CropMode = value;}
+		}
+		
+		public bool DrawCrop
+		{
+			get {return m_DrawCrop;}
+			set {m_DrawCrop = value;}
+		}
+		public System.Drawing.Drawing2D.Matrix MatrixPrint = null;
+		public System.Drawing.Drawing2D.Matrix PixelCropMatrix = null;
+		public System.Drawing.Drawing2D.Matrix PixelMatrix = null;
+		public System.Drawing.Drawing2D.Matrix PixelPrintMatrix = null;
+		public float koefInPixelMatrix=0;
+		public float GetCurrentScreenDPI(Graphics g)
+		{
+			return g.DpiX;
+		}
+
+		public void SetDefaultKoefInPixelMatrix()
+		{
+			koefInPixelMatrix=96f;//dpi;
+		}
+
+		/// <summary>
+		/// The Graphics argument is not read, so callers may pass null.
+		/// </summary>
+		public void SetPixelMatrix(Graphics g, bool CallFromCropDrawing, bool CallForSaveAsImage)
+		{
+			PixelMatrix = new System.Drawing.Drawing2D.Matrix();
+			
+			// A koefInPixelMatrix of 0 means not set, and the draw DPI from Measure is used
+			// instead.
+			float dpi=koefInPixelMatrix;
+			if (dpi==0) dpi=measure.DrawDpiX;
+			float leftMM=measure.DrawClipBounds.Left * 100f * dpi / this.Measure.DrawZoom;
+			float topMM=measure.DrawClipBounds.Top * 100f * dpi / this.Measure.DrawZoom;
+
+			if (!CallForSaveAsImage)  PixelMatrix.Translate(this.Measure.ObjectZeroPoint.X * dpi, this.Measure.ObjectZeroPoint.Y * dpi);
+			if (!CallFromCropDrawing) PixelMatrix.Scale(this.Measure.DrawZoom / 100f, this.Measure.DrawZoom / 100f);
+			if (!CallForSaveAsImage)
+			{
+				PixelMatrix.Translate(leftMM,topMM);
+				PixelMatrix.Scale(this.Measure.XScreenCalibration, this.Measure.YScreenCalibration);
+			}
+			
+		}
+		
+		public void ClearCropProperties()
+		{	
+			for (int i=0; i< Count; i++)
+				if (this.graphicsList[i] is DrawCropExt) Remove(i); //удаляем стрелку Crop
+			DrawCrop=false;
+			CropRectangle=new RectangleF(0,0,0,0);
+			
+			DrawCropMode = CropExtProperties.CropMode.Rectangle;
+		}
+		public void BuildCrop(DrawArea drawArea)
+		{
+			// The flag is true only while Refresh repaints the control synchronously, so only that
+			// paint takes the capture path.
+			BeforeGetCrop=true;
+			drawArea.Refresh();
+			BeforeGetCrop=false;
+		}
+		
+		/// <summary>
+		/// Remove a specific object using its index
+		/// </summary>
+		public void Remove(int index)
+		{
+			((DrawObject)(this.graphicsList[index])).Dispose();
+			this.graphicsList.RemoveAt(index);
+		}
 		public GraphicsList()
 		{
 			graphicsList = new ArrayList();

@@ -375,12 +375,12 @@ namespace DrawTools
         {
             // The step matches DecimalPlaces = 2, so one arrow press moves 1.00 to 1.01.
             nbWidth.Increment = Convert.ToDecimal(0.01f);
-            ToolProperties.FillComboBoxValue(cbSmoothingMode, typeof(System.Drawing.Drawing2D.SmoothingMode), SmoothingMode.Invalid);
+            ToolProperties.FillComboBoxValue(cbSmoothingMode, typeof(System.Drawing.Drawing2D.SmoothingMode), new object[] { SmoothingMode.Invalid });
 
             ToolProperties.FillComboBoxValue(cbContourBrush, typeof(BrushType), null);
             ToolProperties.FillComboBoxValue(cbFillBrush, typeof(BrushType), null);
 
-            ToolProperties.FillComboBoxValue(cbDashStyle, typeof(DashStyle), DashStyle.Custom);
+            ToolProperties.FillComboBoxValue(cbDashStyle, typeof(DashStyle), new object[] { DashStyle.Custom });
 
             lbRotate.BackColor = GetDefaultBackColor();
             lbContourBrush.BackColor = GetDefaultBackColor();

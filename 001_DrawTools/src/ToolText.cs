@@ -10,6 +10,12 @@ namespace DrawTools
 	/// </summary>
 	public class ToolText : ToolObject
 	{
+		private TextProperties FToolTextProperties = new TextProperties();
+		public TextProperties ToolTextProperties
+		{
+			get { return FToolTextProperties; }
+		}
+
 		public ToolText()
 		{
 			Cursor = new Cursor(this.GetType(), "Rectangle.cur");
@@ -32,5 +38,44 @@ namespace DrawTools
 				drawArea.Refresh();
 			}
 		}
+
+		public override void OnMouseDown(DrawArea drawArea, DrawMouseEventArgs e)
+		{
+			KeepPosition(e);
+
+			// Each text object gets its own TextProperties, filled from the tool's settings.
+			TextProperties newTP = new TextProperties();
+			newTP.Assign(ToolTextProperties);
+
+			DrawTextExt o = new DrawTextExt(e.X, e.Y, 1, 1, newTP);
+			AddNewObject(drawArea, o);
+      o.DisplayToolObjectProperties();
+      SetDrawingValues(newTP.MainDrawArea);
+		}
+
+		public override void OnMouseMove(DrawArea drawArea, DrawMouseEventArgs e)
+		{
+			drawArea.Cursor = Cursor;
+
+			if(e.Button == MouseButtons.Left)
+			{			
+				// Calls MoveHandleTo only when the pointer has moved since the last event.
+				if(e.X != X || e.Y != Y)
+				{
+					PointF point = new PointF(e.X, e.Y);
+					drawArea.GraphicsList[0].MoveHandleTo(point, 5);
+				}
+
+				X = e.X;
+				Y = e.Y;	
+
+				drawArea.Refresh();
+			}
+		}
+
+    public override void DisplayActiveToolProperties(Control aParent, Color aColor, DrawArea drawArea)
+    {
+      ToolTextProperties.DisplayActiveToolProperties(aParent, aColor, drawArea, panelProperties);
+    }
 	}
 }

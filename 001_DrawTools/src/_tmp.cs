@@ -1,0 +1,11 @@
+namespace DrawTools {
+public class LinearGradient : BrushExt { public System.Drawing.Color Color1, Color2; public System.Drawing.Drawing2D.LinearGradientMode GradientMode; }
+public class PathGradient : BrushExt {}
+public class Texture : BrushExt { public System.Drawing.Image LineImage; public System.Drawing.Drawing2D.WrapMode LineWrapMode; }
+public class BrushLinearGradientDlg : BaseBrushDlg {}
+public class BrushHatchDlg : BaseBrushDlg {}
+public class BrushTextureDlg : BaseBrushDlg {}
+public class PipetteProperties : ToolProperties {}
+public class ToleranceColorsDlg : System.Windows.Forms.Form {}
+public class AlignPropertiesDlg : System.Windows.Forms.Form {}
+}

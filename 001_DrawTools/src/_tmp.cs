@@ -5,7 +5,7 @@ public class Texture : BrushExt { public System.Drawing.Image LineImage; public 
 public class BrushLinearGradientDlg : BaseBrushDlg {}
 public class BrushHatchDlg : BaseBrushDlg {}
 public class BrushTextureDlg : BaseBrushDlg {}
-public class PipetteProperties : ToolProperties {}
-public class ToleranceColorsDlg : System.Windows.Forms.Form {}
-public class AlignPropertiesDlg : System.Windows.Forms.Form {}
+public class PipetteProperties : ToolProperties { public void RefreshProperties(System.Drawing.Color c, int x, int y){} public System.Drawing.Color PipetteColor; }
+public class ToleranceColorsDlg : System.Windows.Forms.Form { public bool Execute(PictureProperties p){return false;} }
+public class AlignPropertiesDlg : System.Windows.Forms.Form { public bool Execute(TextProperties p){return false;} }
 }

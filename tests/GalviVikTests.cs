@@ -5,13 +5,14 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 using DrawTools;
 using GalviVik.SelreTra;
 using Xunit;
 
 // 003_GalviVik's jobs: the gallery against its stand-in, custom label formats, settings,
-// the refused registration and NewFileForm's units.
+// the refused registration, NewFileForm's units, and the screens on a drawing area or a saved drawing.
 public class GalviVikTests
 {
     // Starts the gallery stand-in on a free port and sends every web request through it as a proxy.
@@ -141,5 +142,69 @@ public class GalviVikTests
         Assert.Equal(new[] { 2m, 1m }, new[] { Math.Round(inch.Width, 3), Math.Round(inch.Height, 3) });
         using (NewFileForm form = new NewFileForm())
             Assert.Equal(23.622m, Math.Round(form.RecalcResolution(GraphicsUnit.Millimeter, 600m), 3));
+    }
+
+    [Fact]
+    public void LabelPropertiesOkSetsTheDrawingsFormatAndResolution()
+    {
+        DrawArea area = new DrawArea();
+        area.GraphicsList = new GraphicsList();
+        LabelType chosen = LabelType.List.Cast<LabelType>().First(l => l.Name != area.GraphicsList.Format.Name);
+        bool ok = WithDialogs(() => new LabelPropertiesForm().Execute(area), f =>
+        {
+            if (!(f is LabelPropertiesForm) || !f.Visible)
+                return;
+            ComboBox types = (ComboBox)f.Controls.Find("cbLabelTypes", true)[0];
+            types.SelectedIndex = types.Items.IndexOf(chosen.Name);
+            ((ComboBox)f.Controls.Find("cbResolutionDim", true)[0]).SelectedIndex = 1;   // pixels/mm
+            ((NumericUpDown)f.Controls.Find("nbResolution", true)[0]).Value = 12;
+            ((Button)f.Controls.Find("colorButtonOk", true)[0]).PerformClick();
+        });
+        Assert.True(ok);
+        Assert.Equal(chosen.Name, area.GraphicsList.Format.Name);
+        Assert.Equal(chosen.Rect.Size, area.GraphicsList.Format.Rect.Size);
+        Assert.NotSame(chosen, area.GraphicsList.Format);
+        Assert.Equal(305, area.GraphicsList.Resolution);   // 12 x 25.4 per inch
+    }
+
+    [Fact]
+    public void CwrToBitmapDrawsADrawingSavedByTheProgramAtItsLabelSize()
+    {
+        DrawTools.Tests.Programma.Avvia().docManager.NewDocument();
+        Form1.drawArea.ActiveTool = DrawArea.DrawToolType.Rectangle;
+        DrawTools.Tests.Programma.Trascina(Form1.drawArea, 10, 10, 210, 70);
+        string file = Path.GetFullPath("rettangolo.cwr");
+        Assert.True(Form1.drawArea.Owner.docManager.SaveDocument(file));
+        DrawTools.Tests.Programma.Chiudi();
+        RectangleF label = LabelType.GetDefaultLabel().Rect;
+        using (Bitmap bitmap = CWRToBitmap.GetBitmapFromCWRFile(file))
+        {
+            Assert.Equal(new Size((int)Math.Round(label.Width * 100), (int)Math.Round(label.Height * 100)), bitmap.Size);
+            Assert.Equal(Color.Black.ToArgb(), bitmap.GetPixel(10, 40).ToArgb());
+            Assert.Equal(0, bitmap.GetPixel(100, 40).A);
+        }
+    }
+
+    [Fact]
+    public void ImageAreaShowsADrawingInAWindowOfItsOwn()
+    {
+        using (Form window = new Form { ClientSize = new Size(384, 160) })
+        {
+            ImageArea area = new ImageArea(new FormManager(window), new Label()) { Dock = DockStyle.Fill };
+            GraphicsList drawing = new GraphicsList();
+            drawing.Add(new DrawRectangle(10, 10, 100, 50));
+            area.DrawArea.GraphicsList = drawing;
+            window.Controls.Add(area);
+            window.Show();
+            Application.DoEvents();
+            // Initialized on Load: the pointer tool follows the mouse.
+            DrawTools.Tests.Programma.Mouse(area.DrawArea, "OnMouseMove", MouseButtons.None, 10, 30);
+            using (Bitmap bitmap = new Bitmap(384, 160))
+            {
+                area.DrawArea.DrawToBitmap(bitmap, new Rectangle(0, 0, 384, 160));
+                Assert.Equal(Color.Black.ToArgb(), bitmap.GetPixel(10, 30).ToArgb());
+                Assert.Equal(Color.White.ToArgb(), bitmap.GetPixel(50, 30).ToArgb());
+            }
+        }
     }
 }

@@ -74,10 +74,17 @@ namespace DrawTools
 				DataStrConfezione,
 				DataStrScadenza,
 				Ingredienti,
+				RoundedRectangle,
+				Picture,
+				Heart,
+				Star,
+				Crop,
+				Pipette,
 				/// <summary>
-				/// NumberOfDrawTools has ordinal 46 and sizes the tools array in Initialize, so
-				/// only the members declared before it (0 to 45) have a slot in that array. The
-				/// members declared after it start at 47.
+				/// NumberOfDrawTools has ordinal 52 and sizes the tools arrays of both Initialize
+				/// methods, so only the members declared before it (0 to 51) have a slot in them.
+				/// RoundedRectangle to Pipette (46 to 51) get their tools only from
+				/// Initialize(UserControl, FormManager). The members declared after it start at 53.
 				/// </summary>
 				NumberOfDrawTools,
 				NomeArticolo2,
@@ -225,6 +232,7 @@ namespace DrawTools
 		private void DrawArea_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
 		{
 			//Nel caso in cui si trascini il mouse in basso si ridisegna la scrollbar
+            if (Owner != null)
             Form1.panel2.VerticalScroll.Value = Form1.panel2.VerticalScroll.Value;  
 		
 			// all our drawing code will go here
@@ -498,6 +506,80 @@ namespace DrawTools
                     panelProperties.ResizeByResolution();
             }
         }
+		private FormManager m_FormManager;
+		private UserControl m_Owner;
+		private Control header_caption;
+		private float verticalScrollWidth=0.17f;
+		private float horizontalScrollHeight=0.17f;
+
+		private float verticalOffset=0.01f;
+		private float horizontalOffset=0.01f;
+		public FormManager FormManager
+		{ 
+			set{m_FormManager=value;}
+			get{return m_FormManager;}
+		}
+		public Control HeaderCaption
+		{
+			get{return header_caption;}
+			set{header_caption=value;}
+		}
+		public void Initialize(UserControl owner,FormManager frmManager)
+		{
+			SetStyle(ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint | ControlStyles.DoubleBuffer,true);
+			m_Owner=owner;
+			m_FormManager=frmManager;
+			ActiveTool=DrawToolType.Pointer;
+
+			// The array length comes from the NumberOfDrawTools sentinel, so new tools must be
+			// added to the enum before it. NetSelection gets no tool here and its slot stays null.
+			tools = new Tool[(int)DrawToolType.NumberOfDrawTools];
+			tools[(int)DrawToolType.Pointer]=new ToolPointer();
+			tools[(int)DrawToolType.Rectangle]=new ToolRectangle();
+			tools[(int)DrawToolType.RoundedRectangle] = new ToolRoundedRectangle();
+			tools[(int)DrawToolType.Ellipse]=new ToolEllipse();
+			tools[(int)DrawToolType.Line]=new ToolLine();
+			tools[(int)DrawToolType.Polygon] = new ToolPolygon();
+			tools[(int)DrawToolType.Text]=new ToolText();
+			tools[(int)DrawToolType.Picture]=new ToolPicture();
+			tools[(int)DrawToolType.Heart]=new ToolHeart();
+			tools[(int)DrawToolType.Star]=new ToolStar();
+			tools[(int)DrawToolType.Crop]=new ToolCropExt();
+			tools[(int)DrawToolType.Pipette]=new ToolPipette();
+
+
+			// Pointer uses the plain base panel. Rectangle, Ellipse and Heart share the shape
+			// panel class but each gets its own instance.
+			tools[(int)DrawToolType.Pointer].panelProperties=new PanelBaseProperties();
+			tools[(int)DrawToolType.Rectangle].panelProperties=new PanelShapeProperties(this,null,null,System.Drawing.Color.White);
+			tools[(int)DrawToolType.RoundedRectangle].panelProperties=new PanelRoundedRectangleProperties(this,null,null,System.Drawing.Color.White);
+			tools[(int)DrawToolType.Ellipse].panelProperties=new PanelShapeProperties(this,null,null,System.Drawing.Color.White);
+			tools[(int)DrawToolType.Line].panelProperties=new PanelLineProperties(this,null,null,System.Drawing.Color.White);
+			tools[(int)DrawToolType.Text].panelProperties=new PanelTextProperties(this,null,null,System.Drawing.Color.White);
+			tools[(int)DrawToolType.Picture].panelProperties=new PanelPictureProperties(this,null,null,System.Drawing.Color.White);
+			tools[(int)DrawToolType.Heart].panelProperties=new PanelShapeProperties(this,null,null,System.Drawing.Color.White);
+			tools[(int)DrawToolType.Star].panelProperties=new PanelStarProperties(this,null,null,System.Drawing.Color.White);
+			tools[(int)DrawToolType.Crop].panelProperties=new PanelCropProperties(this,null,null,System.Drawing.Color.White);
+            tools[(int)DrawToolType.Pipette].panelProperties=new PanelPipetteProperties(this,null,null,System.Drawing.Color.White);
+		}
+		public void ChangeDrawBounds()
+		{
+			if (this.GraphicsList!=null)
+			{
+
+				// The control's size is converted to inches, and the clip area starts after the
+				// rulers plus the offset. With a 10-inch width the left edge is 0.2 + 0.01 = 0.21
+				// and the width is 10 - 0.2 - 0.17 - 0.02 = 9.61.
+				PointF btPoint=GraphicsList.Measure.ToInch(GraphicsList.Measure.ScreenUnit,new PointF(Width,Height));
+
+				graphicsList.Measure.DrawClipBounds=new RectangleF(
+					graphicsList.Measure.VrullerWidth+horizontalOffset,
+					graphicsList.Measure.HrullerHeight+verticalOffset,
+					btPoint.X - graphicsList.Measure.HrullerHeight - verticalScrollWidth - 2*verticalOffset,
+					btPoint.Y - graphicsList.Measure.VrullerWidth - horizontalScrollHeight - 2*horizontalOffset
+					);
+			}
+		}
         private void DrawArea_Load(object sender, EventArgs e)
         {
             Console.WriteLine("\n\nCaricamento della schermata iniziale di drawArea.... \n\n");

@@ -109,25 +109,17 @@ namespace DrawTools
         private ContextMenu cropPopupMenu = null;
         private Dev4Arabs.OfficeMenus officeMenu = null;
 
-		private FormManager m_FormManager;
 		private GraphicsList m_GraphicsList = null;
 
 		private DrawToolType m_ActiveTool;
 
-		private UserControl m_Owner;
+
+
+
 		private Tool[] m_tools;
-
-
-		private Control header_caption;
-
 		private float verticalRuleWidth=0.2f;
 		private float horizontalRuleHeight=0.2f;
 
-		private float verticalScrollWidth=0.17f;
-		private float horizontalScrollHeight=0.17f;
-
-		private float verticalOffset=0.01f;
-		private float horizontalOffset=0.01f;
 
 		public Image backgroundImage=null;
 		public Graphics backgroundGraphics=null;
@@ -142,11 +134,6 @@ namespace DrawTools
 			get{return m_Owner;}
 		}
 
-		public FormManager FormManager
-		{ 
-			set{m_FormManager=value;}
-			get{return m_FormManager;}
-		}
 
 		public DrawToolType ActiveTool
 		{
@@ -165,11 +152,6 @@ namespace DrawTools
 			get	{return (ToolObject)m_tools[(int)ActiveTool];}
 		}
 
-		public Control HeaderCaption
-		{
-			get{return header_caption;}
-			set{header_caption=value;}
-		}
 		#endregion
 
 		#region methods
@@ -263,44 +245,6 @@ namespace DrawTools
                 return null;
         }
 
-		public void Initialize(UserControl owner,FormManager frmManager)
-		{
-			SetStyle(ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint | ControlStyles.DoubleBuffer,true);
-			m_Owner=owner;
-			m_FormManager=frmManager;
-			ActiveTool=DrawToolType.Pointer;
-
-			// The array length comes from the NumberOfDrawTools sentinel, so new tools must be
-			// added to the enum before it. NetSelection gets no tool here and its slot stays null.
-			m_tools = new Tool[(int)DrawToolType.NumberOfDrawTools];
-			m_tools[(int)DrawToolType.Pointer]=new ToolPointer();
-			m_tools[(int)DrawToolType.Rectangle]=new ToolRectangle();
-			m_tools[(int)DrawToolType.RoundedRectangle] = new ToolRoundedRectangle();
-			m_tools[(int)DrawToolType.Ellipse]=new ToolEllipse();
-			m_tools[(int)DrawToolType.Line]=new ToolLine();
-			m_tools[(int)DrawToolType.Polygon] = new ToolPolygon();
-			m_tools[(int)DrawToolType.Text]=new ToolText();
-			m_tools[(int)DrawToolType.Picture]=new ToolPicture();
-			m_tools[(int)DrawToolType.Heart]=new ToolHeart();
-			m_tools[(int)DrawToolType.Star]=new ToolStar();
-			m_tools[(int)DrawToolType.Crop]=new ToolCropExt();
-			m_tools[(int)DrawToolType.Pipette]=new ToolPipette();
-
-
-			// Pointer uses the plain base panel. Rectangle, Ellipse and Heart share the shape
-			// panel class but each gets its own instance.
-			m_tools[(int)DrawToolType.Pointer].panelProperties=new PanelBaseProperties();
-			m_tools[(int)DrawToolType.Rectangle].panelProperties=new PanelShapeProperties(this,null,null,System.Drawing.Color.White);
-			m_tools[(int)DrawToolType.RoundedRectangle].panelProperties=new PanelRoundedRectangleProperties(this,null,null,System.Drawing.Color.White);
-			m_tools[(int)DrawToolType.Ellipse].panelProperties=new PanelShapeProperties(this,null,null,System.Drawing.Color.White);
-			m_tools[(int)DrawToolType.Line].panelProperties=new PanelLineProperties(this,null,null,System.Drawing.Color.White);
-			m_tools[(int)DrawToolType.Text].panelProperties=new PanelTextProperties(this,null,null,System.Drawing.Color.White);
-			m_tools[(int)DrawToolType.Picture].panelProperties=new PanelPictureProperties(this,null,null,System.Drawing.Color.White);
-			m_tools[(int)DrawToolType.Heart].panelProperties=new PanelShapeProperties(this,null,null,System.Drawing.Color.White);
-			m_tools[(int)DrawToolType.Star].panelProperties=new PanelStarProperties(this,null,null,System.Drawing.Color.White);
-			m_tools[(int)DrawToolType.Crop].panelProperties=new PanelCropProperties(this,null,null,System.Drawing.Color.White);
-            m_tools[(int)DrawToolType.Pipette].panelProperties=new PanelPipetteProperties(this,null,null,System.Drawing.Color.White);
-		}
 
         public void DisplayEmptyPanel(Control parent)
         {
@@ -414,24 +358,6 @@ namespace DrawTools
 			cropPopupMenu.Show(this,this.lastMousePoint);
 		}
 
-		public void ChangeDrawBounds()
-		{
-			if (this.GraphicsList!=null)
-			{
-
-				// The control's size is converted to inches, and the clip area starts after the
-				// rulers plus the offset. With a 10-inch width the left edge is 0.2 + 0.01 = 0.21
-				// and the width is 10 - 0.2 - 0.17 - 0.02 = 9.61.
-				PointF btPoint=GraphicsList.Measure.ToInch(GraphicsList.Measure.ScreenUnit,new PointF(Width,Height));
-
-				m_GraphicsList.Measure.DrawClipBounds=new RectangleF(
-					m_GraphicsList.Measure.VrullerWidth+horizontalOffset,
-					m_GraphicsList.Measure.HrullerHeight+verticalOffset,
-					btPoint.X - m_GraphicsList.Measure.HrullerHeight - verticalScrollWidth - 2*verticalOffset,
-					btPoint.Y - m_GraphicsList.Measure.VrullerWidth - horizontalScrollHeight - 2*horizontalOffset
-					);
-			}
-		}
 
 		public GraphicsList NewGraphicsList(GraphicsList obj)
 		{

@@ -36,7 +36,6 @@ namespace DrawTools
 
 		private ArrayList graphicsList;
 
-		ArrayList undoGraphicsLists = new  ArrayList();
 		int currentUndoPos = -1;
 
 
@@ -111,15 +110,6 @@ namespace DrawTools
 			set {dirty = value;}
 		}
 
-		/// <summary>
-		/// Resolution property
-		/// </summary>
-		private int resolution;
-		public int Resolution
-		{
-			get {return resolution;}
-			set {resolution = value;}
-		}
 		
 		private RectangleF m_NetRectangle;
 		public RectangleF NetRectangle
@@ -136,82 +126,6 @@ namespace DrawTools
 			
 		#endregion
 
-		#region Dispose
-		/// <summary>
-		/// Flag to detect reduncant calls
-		/// </summary>
-		private bool disposed = false;
-
-		/// <summary>
-		/// Dispose object
-		/// </summary>
-		private void Dispose(bool disposing)
-		{
-			// The finalizer path skips DisposeVirtual because the objects it touches may already
-			// be finalized. disposed is set in both paths, so later calls do nothing.
-			if(!this.disposed)
-			{
-				if(disposing)
-				{
-					#region Dispose
-					this.DisposeVirtual();
-
-					#endregion
-				}
-			}
-			disposed = true;         
-		}
-
-		/// <summary>
-		/// Destructor
-		/// </summary>
-		~GraphicsList()
-		{
-			Dispose(false);
-		}
-
-		/// <summary>
-		/// Virtual method Dispose
-		/// </summary>
-		protected virtual void DisposeVirtual()
-		{
-			format.Dispose();
-			format = null;
-			measure = null;
-
-			for(int i=0 ; i<graphicsList.Count ; i++)
- 			{
- 				((DrawObject)(graphicsList[i])).Dispose();
-				graphicsList[i] = null;
-			}
-			graphicsList.Clear();
-
-            if (startGraphicsList != null)
-            {
-                startGraphicsList.Dispose();
-                startGraphicsList = null;
-            }
-			// Undo snapshots are full GraphicsLists, each disposing its own shapes in turn.
-			for(int i=0 ; i<undoGraphicsLists.Count ; i++)
-			{
-				((GraphicsList)(undoGraphicsLists[i])).Dispose();
-				undoGraphicsLists[i] = null;			
-			}
-			undoGraphicsLists.Clear();
-			startGraphicsList = null;
-			graphicsList = null;
-			undoGraphicsLists = null;
-		}
-
-		/// <summary>
-		/// Public method Dispose
-		/// </summary>
-		public void Dispose()
-		{
-			Dispose(true);
-		}
-		#endregion
-		public GraphicsList startGraphicsList = null;
 		
 		
 		public bool SelectedObjectChanged=false;
@@ -223,38 +137,9 @@ namespace DrawTools
 		{
 
 			// The collection of graphics objects
-			this.measure = new Measure();
 			this.graphicsList = new ArrayList();
-			// Requires LabelType.List to hold at least one entry.
-			this.format = (LabelType)LabelType.List[0];
 		}
 
-		public void LoadFromFile(string fileName, Stream stream)
-		{
-			XmlTextReader r = new XmlTextReader(stream);
-			// With XmlResolver cleared, no external resources referenced by the document are
-			// resolved.
-			r.XmlResolver = null;
-			try
-			{
-				DrawItem item = new DrawItem();
-				while (r.Read())
-				{
-					item.ParceNode(r, this);
-				}
-				//последний элемент цикл не заканчивает (событие EndElement не происходит)
-				item.AddToGraphicList(this);
-			}
-			finally
-			{
-				//закрываем читателя
-				r.Close();
-			}
-			// Reached only when parsing completes without throwing, so the file is deleted only
-			// after a full load. The stream is closed first.
-			stream.Close();
-			File.Delete(fileName);
-		}
 
 		#region Serialize/Deserialize
 

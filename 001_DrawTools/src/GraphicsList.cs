@@ -4,6 +4,8 @@ using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
 using System.Runtime.Serialization;
+using System.IO;
+using System.Xml;
 
 namespace DrawTools
 {
@@ -13,7 +15,7 @@ namespace DrawTools
 	/// plus one type name and one data block per index.
 	/// </summary>
 	[Serializable()]
-	public class GraphicsList : System.Runtime.Serialization.ISerializable
+	public class GraphicsList : System.Runtime.Serialization.ISerializable, IDisposable
 	{
 		/// <summary>
 		/// These key names are written into saved layouts, and changing them stops existing files
@@ -198,15 +200,134 @@ namespace DrawTools
 			((DrawObject)(this.graphicsList[index])).Dispose();
 			this.graphicsList.RemoveAt(index);
 		}
+		ArrayList undoGraphicsLists = new  ArrayList();
+
+		/// <summary>
+		/// Resolution property
+		/// </summary>
+		private int resolution;
+		public int Resolution
+		{
+			get {return resolution;}
+			set {resolution = value;}
+		}
+
+		#region Dispose
+		/// <summary>
+		/// Flag to detect reduncant calls
+		/// </summary>
+		private bool disposed = false;
+
+		/// <summary>
+		/// Dispose object
+		/// </summary>
+		private void Dispose(bool disposing)
+		{
+			// The finalizer path skips DisposeVirtual because the objects it touches may already
+			// be finalized. disposed is set in both paths, so later calls do nothing.
+			if(!this.disposed)
+			{
+				if(disposing)
+				{
+					#region Dispose
+					this.DisposeVirtual();
+
+					#endregion
+				}
+			}
+			disposed = true;         
+		}
+
+		/// <summary>
+		/// Destructor
+		/// </summary>
+		~GraphicsList()
+		{
+			Dispose(false);
+		}
+
+		/// <summary>
+		/// Virtual method Dispose
+		/// </summary>
+		protected virtual void DisposeVirtual()
+		{
+			format.Dispose();
+			format = null;
+			measure = null;
+
+			for(int i=0 ; i<graphicsList.Count ; i++)
+ 			{
+ 				((DrawObject)(graphicsList[i])).Dispose();
+				graphicsList[i] = null;
+			}
+			graphicsList.Clear();
+
+            if (startGraphicsList != null)
+            {
+                startGraphicsList.Dispose();
+                startGraphicsList = null;
+            }
+			// Undo snapshots are full GraphicsLists, each disposing its own shapes in turn.
+			for(int i=0 ; i<undoGraphicsLists.Count ; i++)
+			{
+				((GraphicsList)(undoGraphicsLists[i])).Dispose();
+				undoGraphicsLists[i] = null;			
+			}
+			undoGraphicsLists.Clear();
+			startGraphicsList = null;
+			graphicsList = null;
+			undoGraphicsLists = null;
+		}
+
+		/// <summary>
+		/// Public method Dispose
+		/// </summary>
+		public void Dispose()
+		{
+			Dispose(true);
+		}
+		#endregion
+		public GraphicsList startGraphicsList = null;
+
+		public void LoadFromFile(string fileName, Stream stream)
+		{
+			XmlTextReader r = new XmlTextReader(stream);
+			// With XmlResolver cleared, no external resources referenced by the document are
+			// resolved.
+			r.XmlResolver = null;
+			try
+			{
+				DrawItem item = new DrawItem();
+				while (r.Read())
+				{
+					item.ParceNode(r, this);
+				}
+				//последний элемент цикл не заканчивает (событие EndElement не происходит)
+				item.AddToGraphicList(this);
+			}
+			finally
+			{
+				//закрываем читателя
+				r.Close();
+			}
+			// Reached only when parsing completes without throwing, so the file is deleted only
+			// after a full load. The stream is closed first.
+			stream.Close();
+			File.Delete(fileName);
+		}
+
 		public GraphicsList()
 		{
 			graphicsList = new ArrayList();
+			this.measure = new Measure();
+			// Requires LabelType.List to hold at least one entry.
+			this.format = (LabelType)LabelType.List[0];
 		}
 		
         // Serialization 
         #region Serialization
 		protected GraphicsList(SerializationInfo info,
-				StreamingContext context)
+				StreamingContext context) : this()
 		{
 			graphicsList = new ArrayList();
 

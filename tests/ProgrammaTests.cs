@@ -116,6 +116,25 @@ namespace DrawTools.Tests
         }
 
         [Fact]
+        public void LeEtichetteDelleProprietaContengonoIlTesto()
+        {
+            foreach (Form f in new Form[] { new PropertiesDialog(), new PropertiesText() })
+                using (f)
+                    foreach (Label l in f.Controls.OfType<Label>())
+                        Assert.True(l.PreferredSize.Height <= l.Height && l.PreferredSize.Width <= l.Width, l.Text);
+        }
+
+        [Fact]
+        public void NuovoRidisegnaSubitoLaTela()
+        {
+            Form1 form = Programma.Avvia();
+            bool ridisegnata = false;
+            Form1.drawArea.Invalidated += delegate { ridisegnata = true; };
+            Assert.True(form.docManager.NewDocument());
+            Assert.True(ridisegnata);
+        }
+
+        [Fact]
         public void DisegnoSalvatoERiaperto()
         {
             Form1 form = Programma.Avvia();

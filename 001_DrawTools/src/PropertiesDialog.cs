@@ -49,6 +49,7 @@ namespace DrawTools
             panelColor.SetBounds(100, 12, 60, 20);
             buttonColor.SetBounds(166, 11, 30, 22);
             labelPenWidth.SetBounds(12, 45, 80, 13);
+            labelColor.AutoSize = labelPenWidth.AutoSize = true;
             numericPenWidth.SetBounds(100, 42, 60, 20);
             buttonOk.SetBounds(40, 80, 75, 23);
             buttonCancel.SetBounds(121, 80, 75, 23);

@@ -70,6 +70,7 @@ namespace DrawTools
             numericSize.SetBounds(110, 72, 60, 20);
             labelOrie.SetBounds(12, 105, 90, 13);
             comboOrie.SetBounds(110, 102, 120, 21);
+            labelTesto.AutoSize = labelFont.AutoSize = labelSize.AutoSize = labelOrie.AutoSize = true;
             checkGrassetto.SetBounds(12, 132, 100, 20);
             checkSottolineato.SetBounds(120, 132, 110, 20);
             buttonOk.SetBounds(134, 165, 75, 23);

@@ -1,7 +1,9 @@
 using System;
+using System.Collections;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Linq;
+using System.Runtime.Serialization;
 using System.Windows.Forms;
 using DrawTools;
 using Xunit;
@@ -38,6 +40,33 @@ namespace DrawTools.Tests
             Programma.Dialoghi(() => pen.ChangeDashProperties(null, EventArgs.Empty), answer(DialogResult.OK));
             Assert.Equal(DashCap.Triangle, pen.LineDashCap.PropValue);
             Assert.Equal(new Point(40, 30), opened);
+        }
+
+        [Fact]
+        public void BrushSetKeepsItsGradientThroughSaveAndLogsWhatIsMissing()
+        {
+            BrushesExt saved = new BrushesExt();
+            saved.ObjectBrush.PropValue = BrushType.LinearGradient;
+            saved.ObjectLinearGradientBrush.Color1 = Color.Red;
+            saved.ObjectLinearGradientBrush.GradientMode = LinearGradientMode.Vertical;
+            saved.ObjectTextureBrush.LineWrapMode = WrapMode.Clamp;
+            SerializationInfo info = new SerializationInfo(typeof(BrushesExt), new FormatterConverter());
+            saved.SaveToStream(info, 3, "Fill");
+
+            BrushesExt loaded = new BrushesExt();
+            ArrayList errors = new ArrayList();
+            loaded.LoadFromStream(info, 3, "Fill", errors);
+            Assert.Empty(errors);
+            Assert.Same(loaded.ObjectLinearGradientBrush, loaded.ActiveBrush);
+            Assert.Equal(Color.Red, loaded.ObjectLinearGradientBrush.Color1);
+            Assert.Equal(LinearGradientMode.Vertical, loaded.ObjectLinearGradientBrush.GradientMode);
+            Assert.Equal(WrapMode.Clamp, loaded.ObjectTextureBrush.LineWrapMode);
+
+            // Nothing was saved under another number: each key is logged and the values stay.
+            loaded.LoadFromStream(info, 4, "Fill", errors);
+            Assert.Contains(DrawObject.snotfound + "Color1Fill", errors.Cast<string>());
+            Assert.Contains(DrawObject.snotfound + "LineWrapModeFill", errors.Cast<string>());
+            Assert.Equal(Color.Red, loaded.ObjectLinearGradientBrush.Color1);
         }
     }
 }

@@ -25,15 +25,11 @@ namespace DrawTools
 			ClientSize = new Size(296, 181);
 			btnOK.Text = "OK";
 			btnOK.DialogResult = DialogResult.OK;
-			btnOK.Location = new Point(128, 148);
 			btnOK.Size = new Size(75, 23);
-			btnOK.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
 			btnOK.TabIndex = 100;
 			btnCancel.Text = "Cancel";
 			btnCancel.DialogResult = DialogResult.Cancel;
-			btnCancel.Location = new Point(211, 148);
 			btnCancel.Size = new Size(75, 23);
-			btnCancel.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
 			btnCancel.TabIndex = 101;
 			Controls.Add(btnOK);
 			Controls.Add(btnCancel);
@@ -46,6 +42,17 @@ namespace DrawTools
 			KeyPreview = true;
 			StartPosition = FormStartPosition.CenterParent;
 			ResumeLayout(false);
+		}
+
+		/// <summary>
+		/// Each dialog sets its own size after this base is built, so OK and Cancel take their
+		/// place in its bottom right corner only when it loads.
+		/// </summary>
+		protected override void OnLoad(EventArgs e)
+		{
+			btnCancel.Location = new Point(ClientSize.Width - btnCancel.Width - 10, ClientSize.Height - btnCancel.Height - 10);
+			btnOK.Location = new Point(btnCancel.Left - btnOK.Width - 8, btnCancel.Top);
+			base.OnLoad(e);
 		}
 
 		protected virtual void LoadDetails()

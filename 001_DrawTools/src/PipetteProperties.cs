@@ -24,6 +24,14 @@ namespace DrawTools
 		}
 
 		/// <summary>
+		/// Screen point of the last RefreshProperties.
+		/// </summary>
+		public Point ScreenPosition
+		{
+			get { return screenPosition; }
+		}
+
+		/// <summary>
 		/// Stores the colour under the cursor and the screen point (x, y) it was read at.
 		/// </summary>
 		public void RefreshProperties(Color clr, int x, int y)

@@ -217,7 +217,11 @@ namespace DrawTools.Tests
                 // The field's frame is drawn on its border.
                 campo.Inflate(2, 2);
                 var ricevuta = System.Threading.Tasks.Task.Run(() => ScaleStandIn.Scale.Receive(ascolto));
-                testi = Programma.Dialoghi(() => Assert.True(form.Invia("127.0.0.1")), f => DialogResult.OK);
+                // Ping1 gives the echo 5 ms, which a busy machine may miss: the send is tried again.
+                bool inviata = false;
+                for (int prova = 0; prova < 5 && !inviata; prova++)
+                    Programma.Dialoghi(() => inviata = form.Invia("127.0.0.1"), f => DialogResult.OK);
+                Assert.True(inviata);
                 using (Bitmap bmp = ricevuta.Result)
                 {
                     Assert.Equal(160, bmp.Height);

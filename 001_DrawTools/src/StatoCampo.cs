@@ -52,5 +52,15 @@ namespace DrawTools
                 campi[i].SetValue(null, fratello[i]);
             }
         }
+
+        /// <summary>
+        /// Fa girare il codice ereditato (Draw, Move) con i valori della classe derivata.
+        /// </summary>
+        public void Esegui(Action azione)
+        {
+            Entra(0);
+            try { azione(); }
+            finally { Esci(); }
+        }
     }
 }

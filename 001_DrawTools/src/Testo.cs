@@ -26,16 +26,12 @@ namespace DrawTools
 
         public override void Draw(Graphics g)
         {
-            stato.Entra(0);
-            try { base.Draw(g); }
-            finally { stato.Esci(); }
+            stato.Esegui(() => base.Draw(g));
         }
 
         public override void Move(int deltaX, int deltaY)
         {
-            stato.Entra(0);
-            try { base.Move(deltaX, deltaY); }
-            finally { stato.Esci(); }
+            stato.Esegui(() => base.Move(deltaX, deltaY));
         }
     }
 }

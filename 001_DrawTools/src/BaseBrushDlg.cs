@@ -100,6 +100,16 @@ namespace DrawTools
 		}
 
 		/// <summary>
+		/// A change written to the brush at once (RealTimeChanges): the drawing is dirty and redrawn.
+		/// </summary>
+		protected void LiveChange()
+		{
+			modifiedData = true;
+			brushDrawArea.SetDirty();
+			brushDrawArea.Refresh();
+		}
+
+		/// <summary>
 		/// Blocks until the dialog closes; returns true only on OK. On cancel with RealTimeChanges,
 		/// the brush is restored from oldBrush.
 		/// </summary>

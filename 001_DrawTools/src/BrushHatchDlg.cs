@@ -174,9 +174,7 @@ namespace DrawTools
 			if (!Settings.RealTimeChanges) return;
 
 			((Hatch)FLineBrush).LineHatchStyle = (HatchStyle)cbHatchStyle.SelectedItem;
-			modifiedData = true;
-			brushDrawArea.SetDirty();
-			brushDrawArea.Refresh();
+			LiveChange();
 		}
 
 		private void btnForeColor_Click(object sender, System.EventArgs e)
@@ -190,9 +188,7 @@ namespace DrawTools
 			if (!Settings.RealTimeChanges) return;
 
 			hatch.ForeColor = foreColor;
-			modifiedData = true;
-			brushDrawArea.SetDirty();
-			brushDrawArea.Refresh();
+			LiveChange();
 		}
 
 		private void btnBackColor_Click(object sender, System.EventArgs e)
@@ -206,9 +202,7 @@ namespace DrawTools
 			if (!Settings.RealTimeChanges) return;
 
 			hatch.BackColor = backColor;
-			modifiedData = true;
-			brushDrawArea.SetDirty();
-			brushDrawArea.Refresh();
+			LiveChange();
 		}
 	}
 }

@@ -181,9 +181,7 @@ namespace DrawTools
 			if (!Settings.RealTimeChanges) return;
 
 			((LinearGradient)FLineBrush).Color1 = color1;
-			modifiedData = true;
-			brushDrawArea.SetDirty();
-			brushDrawArea.Refresh();
+			LiveChange();
 		}
 
 		private void btnColor2_Click(object sender, System.EventArgs e)
@@ -196,9 +194,7 @@ namespace DrawTools
 			if (!Settings.RealTimeChanges) return;
 
 			((LinearGradient)FLineBrush).Color2 = color2;
-			modifiedData = true;
-			brushDrawArea.SetDirty();
-			brushDrawArea.Refresh();
+			LiveChange();
 		}
 
 		private void cbGradientMode_SelectedIndexChanged(object sender, System.EventArgs e)
@@ -207,9 +203,7 @@ namespace DrawTools
 			if (!Settings.RealTimeChanges) return;
 
 			((LinearGradient)FLineBrush).GradientMode = (LinearGradientMode)cbGradientMode.SelectedItem;
-			modifiedData = true;
-			brushDrawArea.SetDirty();
-			brushDrawArea.Refresh();
+			LiveChange();
 		}
 	}
 }

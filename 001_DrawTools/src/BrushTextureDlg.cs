@@ -183,9 +183,7 @@ namespace DrawTools
 				Texture texture = (Texture)FLineBrush;
 				if (texture.LineImage != null) texture.LineImage.Dispose();
 				texture.LineImage = image;
-				modifiedData = true;
-				brushDrawArea.SetDirty();
-				brushDrawArea.Refresh();
+				LiveChange();
 			}
 			else
 			{
@@ -200,9 +198,7 @@ namespace DrawTools
 			if (!Settings.RealTimeChanges) return;
 
 			((Texture)FLineBrush).LineWrapMode = (WrapMode)cbWrapMode.SelectedItem;
-			modifiedData = true;
-			brushDrawArea.SetDirty();
-			brushDrawArea.Refresh();
+			LiveChange();
 		}
 	}
 }

@@ -1,11 +1,14 @@
 using System;
 using System.Runtime.InteropServices;
 using System.IO;
+using System.Collections.Generic;
 using DrawTools;
 namespace DrawTools
 {
     class CheckFont
     {
+        // Font memory stays allocated while the private collection may still read it.
+        private static readonly List<IntPtr> fontMemory = new List<IntPtr>();
         [DllImport("gdi32.dll", EntryPoint = "AddFontResourceW", SetLastError = true)]
         public static extern int AddFontResource([In][MarshalAs(UnmanagedType.LPWStr)]
                                          string lpFileName);
@@ -27,13 +30,13 @@ namespace DrawTools
                 // The length is cast to int, so a font must stay under 2 GB.
                 int fontLen = (int)fontStream.Length;
                 // The bytes are copied into unmanaged memory because AddMemoryFont takes a
-                // pointer. The block is freed right after adding it.
+                // pointer. The block is kept for as long as the collection may use it.
                 IntPtr data = Marshal.AllocCoTaskMem(fontLen);
                 byte[] fontData = new byte[fontLen];
                 fontStream.Read(fontData, 0, fontLen);
                 Marshal.Copy(fontData, 0, data, fontLen);
                 Form1.pfc.AddMemoryFont(data, fontLen);
-                Marshal.FreeCoTaskMem(data);
+                fontMemory.Add(data);
             }
             using (Stream fontStream =
                 GetType().Assembly
@@ -49,7 +52,7 @@ namespace DrawTools
                 fontStream.Read(fontData, 0, fontLen);
                 Marshal.Copy(fontData, 0, data, fontLen);
                 Form1.pfc.AddMemoryFont(data, fontLen);
-                Marshal.FreeCoTaskMem(data);
+                fontMemory.Add(data);
 
               
             }
@@ -68,7 +71,7 @@ namespace DrawTools
                 fontStream.Read(fontData, 0, fontLen);
                 Marshal.Copy(fontData, 0, data, fontLen);
                 Form1.pfc.AddMemoryFont(data, fontLen);
-                Marshal.FreeCoTaskMem(data);
+                fontMemory.Add(data);
 
 
             }

@@ -48,8 +48,7 @@ namespace DrawTools
         public float x = 150, y = 50;
         /// <summary>
         /// The 130,250 50x50 box overrides the SetText call. The shared fields keep whatever values
-        /// they already have, so while altezza and larghezza are 0 the first Draw shrinks this box
-        /// to zero size and draws the text in the 20pt fallback font.
+        /// they already have, so while altezza is 0 Draw writes the text in the 20pt fallback font.
         /// </summary>
         public CodArticolo()
         {
@@ -71,7 +70,7 @@ namespace DrawTools
         {
             
             // The box size comes from a and b, not from width1 and height1, and a and b also
-            // become the shared larghezza and altezza that Draw resizes every box to.
+            // become the shared larghezza and altezza; Draw picks the font from altezza.
             rectangle.X = x1;
             rectangle.Y = y1;
             rectangle.Width = a;          
@@ -183,12 +182,11 @@ namespace DrawTools
             SolidBrush brush = new SolidBrush(Color.Black);
             StringFormat stringFormat = null;
 
-            // The box is resized here to the shared larghezza and altezza, so hit testing and
-            // handles use that size from now on.
+            // The box keeps its own size, so hit testing and handles use that size.
             x = rectangle.X;
             y = rectangle.Y;
-            width = larghezza;
-            height = altezza;
+            width = rectangle.Width;
+            height = rectangle.Height;
             RectangleF rect = new RectangleF(x, y, width, height);
             Pen pennar = new Pen(System.Drawing.Color.Blue, 3);
             Graphics Grp = g;
@@ -507,7 +505,7 @@ namespace DrawTools
         public override void SaveToStream(SerializationInfo info, int orderNumber)
         {
             // The key is "Rect" plus the order number, for example "Rect3". Only the rectangle is
-            // stored, so a loaded box takes the shared size, scale and style. Save and load must
+            // stored, so a loaded box keeps its size and takes the shared scale and style. Save and load must
             // keep the same key format.
             info.AddValue(String.Format(CultureInfo.InvariantCulture, "{0}{1}", entryRectangle, orderNumber), rectangle);
             base.SaveToStream(info, orderNumber);

@@ -59,7 +59,7 @@ namespace DrawTools
                 if (sel.Equals("003")) { font = "ARIAL 16       1x1   2,2 mm."; }
                 if (sel.Equals("005")) { font = "ARIAL 20       1x1   2,7 mm."; }
                 if (sel.Equals("006")) { font = "ARIAL 12       1x2   3,6 mm."; }
-                if (sel.Equals("007")) { font = "ARIAL 12       1x2   3,6 mm."; }
+                if (sel.Equals("007")) { font = "8x14 - 3x3"; }
                 if (sel.Equals("010")) { font = "ARIAL 12       2x2   3,6 mm."; }
                 if (sel.Equals("011")) { font = "ARIAL 16       1x2   4,4 mm."; }
                 if (sel.Equals("012")) { font = "ARIAL 16       2x2   4,4 mm."; }
@@ -70,7 +70,7 @@ namespace DrawTools
                 if (sel.Equals("030")) { font = "ARIAL BOLD 12  1x2   3,6 mm."; }
                 if (sel.Equals("031")) { font = "ARIAL BOLD 12  2x2   3,6 mm."; }
                 if (sel.Equals("032")) { font = "ARIAL BOLD 16  1x2   4,4 mm."; }
-                if (sel.Equals("033")) { font = "ARIAL BOLD 12  1x2   3,6 mm."; }
+                if (sel.Equals("033")) { font = "15x25 - 2x1"; }
                 if (sel.Equals("034")) { font = "ARIAL BOLD 12  2x2   3,6 mm."; }
                 if (sel.Equals("035")) { font = "ARIAL BOLD 16  1x2   4,4 mm."; }
                 if (sel.Equals("040")) { font = "ARIAL BOLD 16  2x2   4,4 mm."; }
@@ -121,7 +121,7 @@ namespace DrawTools
             if (let.Equals("006")) { let_font[0] = 1; let_font[1] = 1; let_font[2] = 14; let_font[5] = 0; }
             if (let.Equals("007")) { let_font[0] = 1; let_font[1] = 2; let_font[2] = 14; let_font[5] = 0; }
             if (let.Equals("008")) { let_font[0] = 2; let_font[1] = 2; let_font[2] = 14; let_font[5] = 0; }
-            else { let_font[0] = 1; let_font[1] = 1; let_font[2] = 10; let_font[5] = 0; }
+            else if (!(let.Equals("001") || let.Equals("002") || let.Equals("003") || let.Equals("004") || let.Equals("005") || let.Equals("006") || let.Equals("007"))) { let_font[0] = 1; let_font[1] = 1; let_font[2] = 10; let_font[5] = 0; }
             return let_font;
         }
 

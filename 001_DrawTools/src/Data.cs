@@ -233,6 +233,8 @@ namespace DrawTools
             // The date is taken afresh on every paint, in UTC, so it is never stored with the
             // layout. The "/" in the format is replaced by the current culture's date separator.
             DateTime DATA = DateTime.UtcNow.Date;
+            if (DrawFont == null)
+                DrawFont = new System.Drawing.Font("Arial", 20);
             formGraphics.DrawString(DATA.ToString("dd/MM/yyyy"), DrawFont, DrawBrush, drawRect, StrFormat);
             // Returns g to identity so objects drawn after this one are not scaled.
             formGraphics.ResetTransform();

@@ -288,6 +288,8 @@ namespace DrawTools
             SetText((int)(Math.Ceiling(x)), (int)(Math.Ceiling(y)), (int)(Math.Ceiling(width)), (int)(Math.Ceiling(height)));
 
             gph.ScaleTransform(grandezza, grandezza1);
+            if (myfont == null)
+                myfont = new Font("Arial", 20);
             gph.DrawString("01/01/"+yy, myfont, drawBrush1, drawRect, drawFormat1);
             // This clears every transform on g, including any the caller had set.
             gph.ResetTransform();

@@ -666,7 +666,8 @@ namespace DrawTools
                                     Stream filestream = new FileStream(xmlreader.Value, FileMode.Open, FileAccess.Read);
                                     try
                                     {
-                                        drItem.ItemImage = Image.FromStream(filestream);
+                                        using (Image streamImage = Image.FromStream(filestream))
+                                            drItem.ItemImage = new Bitmap(streamImage);
                                     }
                                     catch
                                     {

@@ -17,7 +17,7 @@ namespace DrawTools
 
         /// <summary>
         /// These are shared by every DrawText1. The latest seven-argument constructor sets them,
-        /// and Draw sizes every caption frame from them rather than from each box's own width and
+        /// while Draw sizes each caption frame from that box's own width and
         /// height.
         /// </summary>
         public static int altezza = 0;
@@ -88,7 +88,7 @@ namespace DrawTools
 
         /// <summary>
         /// Paints a white frame around the normalized box, then a 3-pixel YellowGreen frame at the
-        /// box position using the shared size, then Testo1 inside that frame.
+        /// box position using the box's own size, then Testo1 inside that frame.
         /// </summary>
         public override void Draw(Graphics g)
         {
@@ -133,8 +133,8 @@ namespace DrawTools
 			
 			float x = rectangle.X;
 			float y = rectangle.Y;
-			float width = larghezza;
-			float height = altezza;
+			float width = rectangle.Width;
+			float height = rectangle.Height;
 
 
 
@@ -143,7 +143,7 @@ namespace DrawTools
             Console.WriteLine("Larghezza11: " + width);
             Console.WriteLine("Altezza11: " + height);
 
-            // The text wraps and is clipped to this frame, so a caption wider than the shared
+            // The text wraps and is clipped to this frame, so a caption wider than the box
             // width continues on the next line.
             RectangleF r1 = new RectangleF(x, y, width, height);
 			Pen pen3= new Pen(Color.YellowGreen,3);

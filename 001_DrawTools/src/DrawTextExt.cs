@@ -73,10 +73,12 @@ namespace DrawTools
             m.Rotate(rotate, MatrixOrder.Prepend);
             pat.Transform(m);
 
+            GraphicsState gs = g.Save();
             g.SmoothingMode = SmoothingMode.AntiAlias;
             g.FillPath(brush, pat);
-                // ResetTransform clears any transform the caller had on g.
+                // ResetTransform clears g's transform; Restore then brings back the caller's state.
                 g.ResetTransform();
+                g.Restore(gs);
                 pat.Dispose();
         }
 

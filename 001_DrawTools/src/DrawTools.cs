@@ -346,7 +346,7 @@ namespace DrawTools
 			info.AddValue(string.Format(CultureInfo.InvariantCulture, "{0}{1}", entryTesto, orderNumber), this.Testo);
 			info.AddValue(string.Format(CultureInfo.InvariantCulture, "{0}{1}", entryNome, orderNumber), this.Nome);
 			info.AddValue(string.Format(CultureInfo.InvariantCulture, "{0}{1}", entryTesto1, orderNumber), this.Testo1);
-			info.AddValue(string.Format(CultureInfo.InvariantCulture, "{0}{1}", entryImmagine, orderNumber), this.Testo1);
+			info.AddValue(string.Format(CultureInfo.InvariantCulture, "{0}{1}", entryImmagine, orderNumber), this.Immagine);
 			 
 			info.AddValue(string.Format(CultureInfo.InvariantCulture, "{0}{1}", entryFont, orderNumber), font);
 			info.AddValue(string.Format(CultureInfo.InvariantCulture, "{0}{1}", entrySize, orderNumber), size);
@@ -378,7 +378,7 @@ namespace DrawTools
 		  System.Console.WriteLine("Testo letto dalle proprietà.... "+this.Testo);
 		  this.Testo1 = info.GetString(string.Format(CultureInfo.InvariantCulture, "{0}{1}", entryTesto1, orderNumber));
 		  System.Console.WriteLine(" Draw object Testo1 letto dalle proprietà.... "+Testo1);
-		  this.Immagine = info.GetString(string.Format(CultureInfo.InvariantCulture, "{0}{1}", entryTesto1, orderNumber));
+		  this.Immagine = info.GetString(string.Format(CultureInfo.InvariantCulture, "{0}{1}", entryImmagine, orderNumber));
 		  System.Console.WriteLine(" Draw object Immagine letto dalle proprietà.... "+Immagine);
 		  this.Nome = info.GetString(string.Format(CultureInfo.InvariantCulture, "{0}{1}", entryNome, orderNumber));
 		  System.Console.WriteLine(" Draw object Nome letto dalle proprietà.... "+Nome);

@@ -350,7 +350,10 @@ namespace DrawTools
 			}
 			// Setting the size box before the list is filled means no list selection competes with
 			// the stored size.
-			tbSizes.Value = Convert.ToDecimal(textProperties.TextSize.PropValue);
+			decimal textSize = Convert.ToDecimal(textProperties.TextSize.PropValue);
+			if (textSize > tbSizes.Maximum)
+				tbSizes.Maximum = textSize;
+			tbSizes.Value = textSize;
 
 			lbSizes.Items.Clear();
 			lbSizes.Items.Add(8);
@@ -496,11 +499,9 @@ namespace DrawTools
 				return;
 
 			textProperties.TextSize.PropValue = Convert.ToDouble(tbSizes.Value);
-			// The old Font is disposed before a new one replaces it; if building the new font
-			// fails, TextFont stays null.
-			if ( (Font)textProperties.TextFont.PropValue != null)
-				((Font)textProperties.TextFont.PropValue).Dispose();
-			textProperties.TextFont.PropValue = null;
+			// The old Font is disposed after a new one replaces it; if building the new font
+			// fails, TextFont keeps the old font.
+			Font oldFont = (Font)textProperties.TextFont.PropValue;
 			try
 			{
 				textProperties.TextFont.PropValue = textProperties.GetRefreshFont(Convert.ToSingle(textProperties.TextSize.PropValue), 
@@ -511,6 +512,8 @@ namespace DrawTools
 			{
 				MessageBox.Show("Can not set font");
 			}
+			if (oldFont != null && (Font)textProperties.TextFont.PropValue != oldFont)
+				oldFont.Dispose();
 			try
 			{
 				switch (lbStyles.Items[lbStyles.SelectedIndex].ToString()) 

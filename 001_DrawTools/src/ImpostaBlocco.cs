@@ -134,9 +134,7 @@ namespace DrawTools
             {
                 ToolTracciabilita4.SetBlocco("NO");
             }
-            // This branch is reached only by the string "Traccibilita 5" exactly as spelled here.
-            // Passing "Tracciabilita 5" matches nothing.
-            if (s.Equals("Traccibilita 5"))
+            if (s.Equals("Tracciabilita 5"))
             {
                 ToolTracciabilita5.SetBlocco("NO");
             }

@@ -24,7 +24,7 @@ namespace DrawTools
         public float width;
         public float height;
         /// <summary>
-        /// These fields are static, so every Ingredienti3 shares the scale, font and size of the
+        /// These fields are static, so every Ingredienti3 shares the scale and font of the
         /// last one constructed.
         /// </summary>
         public static float grandezza  = 1F;
@@ -164,10 +164,9 @@ namespace DrawTools
 
  x = (rectangle.X);
  y = (rectangle.Y);
- // Size follows the static larghezza and altezza, so after SetText the rectangle matches the last
- // constructed instance.
- width = larghezza;
- height = altezza;
+ // Size follows this instance's own rectangle.
+ width = rectangle.Width;
+ height = rectangle.Height;
  RectangleF rectf = new RectangleF(x, y, width, height);
 
     Pen p1 = new Pen(Color.DarkGray, 3);

@@ -217,6 +217,9 @@ namespace DrawTools
 			// Resets so later drawing on the same Graphics is not scaled.
 			gfx.ResetTransform();
 			Pen.Dispose();
+			pen.Dispose();
+			drawBrush.Dispose();
+			font.Dispose();
 			
 		}
 		protected void SetText(int x, int y, int width, int height)

@@ -485,6 +485,7 @@ namespace DrawTools
             lt.Landscape = Landscape;
             lt.IsPrintLabelBorder = IsPrintLabelBorder;
             lt.IsPrintMargins = IsPrintMargins;
+            lt.CustomLabelColors = (Color[])customLabelColors.Clone();
             
             return lt;
         }

@@ -176,10 +176,9 @@ namespace DrawTools
 
             StringFormat drawFormat = null;
 
-            // The box takes its size from the static larghezza and altezza, not from this object's
-            // rectangle. SetText below writes that size back, so every Lotto ends up the size
-            // passed to the most recent constructor.
-            x = rectangle.X; y = rectangle.Y; width = larghezza; height = altezza;
+            // The box takes its size from this object's rectangle. SetText below writes that size
+            // back.
+            x = rectangle.X; y = rectangle.Y; width = rectangle.Width; height = rectangle.Height;
             RectangleF layoutRect = new RectangleF(x, y, width, height);
 
             Pen pen = new Pen(Color.Blue, 3);

@@ -272,7 +272,7 @@ namespace DrawTools
 			PointF result = new PointF(point.X, point.Y);
 
 			// Pixel, Display, Document, Point and World are all divided by the draw DPI.
-			// Millimeter uses the factor 100/2.54, so 1 becomes about 39.37.
+			// Millimeter is divided by 25.4, so 25.4 becomes 1.
 			switch (unit)
 			{
 				case GraphicsUnit.Display:
@@ -286,8 +286,8 @@ namespace DrawTools
 				case GraphicsUnit.Inch:
 					break;
 				case GraphicsUnit.Millimeter:
-					result.X = result.X*100/2.54f;
-					result.Y = result.Y*100/2.54f;
+					result.X = result.X/25.4f;
+					result.Y = result.Y/25.4f;
 					break;
 				case GraphicsUnit.Pixel:
 					result.X = result.X/drawDpiX;
@@ -314,7 +314,7 @@ namespace DrawTools
 			switch (unit)
 			{
 				// Multiplies by the draw DPI, for example 2 inches at 96 dpi gives 192. Millimeter
-				// uses the factor 2.54/100, so 1 becomes 0.0254.
+				// is multiplied by 25.4, so 1 becomes 25.4.
 				case GraphicsUnit.Display:
 					result.X = result.X*drawDpiX;
 					result.Y = result.Y*drawDpiY;
@@ -326,8 +326,8 @@ namespace DrawTools
 				case GraphicsUnit.Inch:
 					break;
 				case GraphicsUnit.Millimeter:
-					result.X = result.X*2.54f/100;
-					result.Y = result.Y*2.54f/100;
+					result.X = result.X*25.4f;
+					result.Y = result.Y*25.4f;
 					break;
 				case GraphicsUnit.Pixel:
 					result.X = result.X*drawDpiX;

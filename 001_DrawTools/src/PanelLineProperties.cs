@@ -88,6 +88,8 @@ public class PanelLineProperties : DrawTools.PanelBaseProperties
             // the handlers return at once, so showing the current values never writes back into
             // the shared properties. It must be set first and cleared last.
             loadingValues = true;
+            try
+            {
             ToolProperties.SetComboBoxValue(cbStartCap, ((LineProperties)(this.DrawToolProperies)).LinePen.StartCap);
             ToolProperties.SetComboBoxValue(cbEndCap, ((LineProperties)(this.DrawToolProperies)).LinePen.EndCap);
             ToolProperties.SetComboBoxValue(cbSmoothingMode, ((LineProperties)(this.DrawToolProperies)).LineSmoothingMode);
@@ -101,7 +103,11 @@ public class PanelLineProperties : DrawTools.PanelBaseProperties
             // The button's background shows the line colour. This replaces the default button
             // colour set in InitControlValues.
             btnColor.BackColor = (System.Drawing.Color)((LineProperties)(this.DrawToolProperies)).LineColor.PropValue;
+            }
+            finally
+            {
             loadingValues = false;
+            }
         }
 
         /// <summary>Inits values of some controls</summary>

@@ -302,18 +302,17 @@ namespace DrawTools
         #endregion
 
         /// <summary>
-        /// Calls Dispose on every Property field without a null check. A Property that was never
-        /// read through its getter is still null here, so disposing would throw
-        /// NullReferenceException. Reading all six properties first, as Assign does, avoids this.
+        /// Calls Dispose on every Property field that is not null. A Property that was never
+        /// read through its getter is still null here and is skipped.
         /// </summary>
         public void Dispose()
         {
-            FDashStyle.Dispose(); FDashStyle = null;
-            FDashCap.Dispose(); FDashCap = null;
-            FDashOffset.Dispose(); FDashOffset = null;
-            FStartCap.Dispose(); FStartCap = null;
-            FEndCap.Dispose(); FEndCap = null;
-            width.Dispose(); width = null;
+            if (FDashStyle != null) FDashStyle.Dispose(); FDashStyle = null;
+            if (FDashCap != null) FDashCap.Dispose(); FDashCap = null;
+            if (FDashOffset != null) FDashOffset.Dispose(); FDashOffset = null;
+            if (FStartCap != null) FStartCap.Dispose(); FStartCap = null;
+            if (FEndCap != null) FEndCap.Dispose(); FEndCap = null;
+            if (width != null) width.Dispose(); width = null;
         }
     }
 }

@@ -521,7 +521,11 @@ namespace DrawTools
 			// Convert.ToInt32 throws on empty text, so a cleared box is treated as 0.
 			if (((NumericUpDown)Sender).Text.Trim () =="") ((NumericUpDown)Sender).Text = "0";			
 
-			Rotate.PropValue=Convert.ToInt32 (((NumericUpDown)Sender).Text);
+			// Partial text such as a lone sign or separator is not a number yet; wait for more input.
+			int typedRotate;
+			if (!int.TryParse (((NumericUpDown)Sender).Text, out typedRotate)) return;
+
+			Rotate.PropValue=typedRotate;
 
 			MainDrawArea.SetDirty ();
 
@@ -731,6 +735,7 @@ namespace DrawTools
 		{
 			// The picture is copied into a new bitmap and a clone of that is stored, so the saved
 			// image does not share this instance's picture.
+			if (this.picture != null)
 			using (Bitmap clonePicture = new Bitmap (this.picture, 
 				   new Size (this.picture.Width, this.picture.Height)))
 			{

@@ -51,7 +51,7 @@ namespace DrawTools
 					try
 					{
 						ObjectTextureBrush.SelfBrush = new TextureBrush(ObjectTextureBrush.LineImage, ObjectTextureBrush.LineWrapMode);
-						((TextureBrush)(ObjectTextureBrush.SelfBrush)).ScaleTransform(0,0);
+						((TextureBrush)(ObjectTextureBrush.SelfBrush)).ScaleTransform(1,1);
 					}
 					catch {}
 					break;

@@ -170,7 +170,10 @@ namespace DrawTools
 		{
 			if (((NumericUpDown)Sender).Text.Trim() == "")
 				((NumericUpDown)Sender).Text = "0";
-			Rotate.PropValue =  Convert.ToInt32(((NumericUpDown)Sender).Text);
+			int aRotate;
+			if (!Int32.TryParse(((NumericUpDown)Sender).Text, out aRotate))
+				return;
+			Rotate.PropValue =  aRotate;
 			MainDrawArea.SetDirty();
 			MainDrawArea.Refresh();
 		}

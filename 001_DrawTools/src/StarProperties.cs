@@ -76,10 +76,12 @@ namespace DrawTools
 
 		private void KeyUpCountPics(Object Sender, KeyEventArgs e)	
 		{
-			// Blank text becomes "0" so Convert.ToInt32 has a number; a count of 0 can therefore
+			// Blank text becomes "0" so the text parses as a number; a count of 0 can therefore
 			// reach the shape.
 			if (((NumericUpDown)Sender).Text.Trim() == "") ((NumericUpDown)Sender).Text = "0";
-			CountPics.PropValue = Convert.ToInt32(((NumericUpDown)Sender).Text);
+			int count;
+			if (!int.TryParse(((NumericUpDown)Sender).Text, out count)) return;
+			CountPics.PropValue = count;
 			MainDrawArea.SetDirty();
 			MainDrawArea.Refresh();
 		}

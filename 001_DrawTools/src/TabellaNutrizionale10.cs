@@ -231,8 +231,8 @@ namespace DrawTools
             StringFormat drawFormat = null;
             x = rectangle.X;
             y = rectangle.Y;
-            width = larghezza;
-            height = altezza;
+            width = rectangle.Width;
+            height = rectangle.Height;
 
 
 
@@ -252,8 +252,7 @@ namespace DrawTools
             txtRect.X = widthx1;
             txtRect.Y = widthy1;
             g.DrawRectangle(p2, x, y, width, height);
-            // The bounds take the shared size, so after any redraw this object is larghezza by
-            // altezza.
+            // The bounds keep this object's own size after any redraw.
             SetText((int)Math.Ceiling(x), (int)Math.Ceiling(y), (int)Math.Ceiling(width), (int)Math.Ceiling(height));
             widthcheckr.ScaleTransform(grandezza, grandezza1);
             // Any height not listed above falls back to regular 20pt, whatever tipologia holds.

@@ -191,8 +191,8 @@ namespace DrawTools
             StringFormat sf = null;
             x = rectangle.X;
             y = rectangle.Y;
-            width = larghezza;
-            height = altezza;
+            width = rectangle.Width;
+            height = rectangle.Height;
             RectangleF rect = new RectangleF(x, y, width, height);
             Pen penny = new Pen(Color.Blue, 3);
 
@@ -206,8 +206,8 @@ namespace DrawTools
             rect.Y = yy;
             // Drawn before the transform, so the frame stays unscaled.
             g.DrawRectangle(penny, x, y, width, height);
-            // Resets the stored rectangle to the shared larghezza and altezza, so hit testing
-            // follows the drawn frame.
+            // Stores the drawn frame back into the rectangle, so hit testing follows the drawn
+            // frame.
             SetText((int)Math.Ceiling(x), (int)Math.Ceiling(y), (int)Math.Ceiling(width), (int)Math.Ceiling(height));
             g1.ScaleTransform(grandezza, grandezza1);//scalo come la stampante
             // An altezza outside the listed cases gets regular 20 pt.

@@ -467,9 +467,11 @@ namespace DrawTools
 		public void KeyUpRotate(object Sender, System.Windows.Forms.KeyEventArgs e)
 		{
 			// An empty up-down box is set to "0" before parsing, since Convert.ToInt32 cannot
-			// parse an empty string; text that is not a whole number still throws.
+			// parse an empty string; text that is not yet a whole number, such as a lone minus sign, is skipped.
 			if (((System.Windows.Forms.NumericUpDown) Sender).Text.Trim() == "") ((System.Windows.Forms.NumericUpDown) Sender).Text = "0";
-			this.Rotate.PropValue = Convert.ToInt32(((System.Windows.Forms.NumericUpDown) Sender).Text);
+			int rotate;
+			if (!int.TryParse(((System.Windows.Forms.NumericUpDown) Sender).Text, out rotate)) return;
+			this.Rotate.PropValue = rotate;
 			MainDrawArea.SetDirty();
 			MainDrawArea.Refresh();
 		}
@@ -805,10 +807,8 @@ namespace DrawTools
 			// The font held now is disposed before the source font is taken over.
 			if (TextFont.PropValue != null) ((Font) TextFont.PropValue).Dispose();
 			TextFont.PropValue = null;
-			// The same Font object is shared with the source tool from here on, not a clone, so a
-			// later dispose of the font through either tool leaves the other holding a disposed
-			// font.
-			TextFont.PropValue = ((TextProperties) properties).TextFont.PropValue;
+			// A clone of the source font is taken, so each tool owns and disposes its own font.
+			TextFont.PropValue = ((TextProperties) properties).TextFont.PropValue != null ? ((Font) ((TextProperties) properties).TextFont.PropValue).Clone() : null;
 			Rotate.PropValue = ((TextProperties) properties).Rotate.PropValue;
 			TextSize.PropValue = ((TextProperties) properties).TextSize.PropValue;
 			Bold.PropValue = ((TextProperties) properties).Bold.PropValue;

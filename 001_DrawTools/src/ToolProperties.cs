@@ -356,9 +356,9 @@ namespace DrawTools
 			Property aValue, Type type, object[] unVisibleItems, int shiftByX)
 		{
 			if (IsResolution800To600())
-				ToolProperties.GetComboBoxValue(parent, color, row, column, aValue, type, unVisibleItems).Left
+				ToolProperties.GetComboBoxValue(aParent, color, row, column, aValue, type, unVisibleItems).Left
 				= GetLeft(column) - Convert.ToInt32(Math.Round((double)(shiftByX * resKoef)));
-			else ToolProperties.GetComboBoxValue(parent, color, row, column, aValue, type, unVisibleItems).Left
+			else ToolProperties.GetComboBoxValue(aParent, color, row, column, aValue, type, unVisibleItems).Left
 				= GetLeft(column) - shiftByX;
 		}
 
@@ -500,7 +500,8 @@ namespace DrawTools
 
 	
 
-			drawArea.CurrentPanel = panelBaseProperties;
+			if (drawArea != null)
+				drawArea.CurrentPanel = panelBaseProperties;
 
 			panelBaseProperties.BringToFront();
 			panelBaseProperties.Refresh();

@@ -192,10 +192,9 @@ namespace DrawTools {
                     StringFormat stringFormat = null;
                     x = rectangle.X;
                     y = rectangle.Y;
-                    // Width and height always come from the shared larghezza and altezza, never
-                    // from this object's own rectangle.
-                    width = larghezza;
-                    height = altezza;
+                    // Width and height come from this object's own rectangle.
+                    width = rectangle.Width;
+                    height = rectangle.Height;
                     RectangleF rect = new RectangleF(x, y, width, height);
 
                     Pen p = new Pen(Color.Blue, 3);
@@ -208,8 +207,8 @@ namespace DrawTools {
                     // The border is drawn before the transform, so it stays in unscaled
                     // coordinates.
                     g.DrawRectangle(p, x, y, width, height);
-                    // Rounds up and rewrites the rectangle, so its size is reset to the shared
-                    // size on every draw.
+                    // Rounds up and rewrites the rectangle with its own position and size on
+                    // every draw.
                     SetText((int)Math.Ceiling(x), (int)Math.Ceiling(y), (int)Math.Ceiling(width), (int)Math.Ceiling(height));
                     gg.ScaleTransform(grandezza, grandezza1);
                     // Any height not listed above falls back to 20 pt regular, even when tipologia

@@ -483,6 +483,8 @@ namespace GalviVik.SelreTra
 
         private void lvCustomFormats_SelectedIndexChanged(object sender, System.EventArgs e)
         {
+            if (lvCustomFormats.SelectedItems.Count > 0)
+                this.LoadLabelToControls((LabelType)lvCustomFormats.SelectedItems[0].Tag);
         }
 
         private void LoadLabelToControls(LabelType EditLabel)

@@ -473,11 +473,17 @@ namespace GalviVik.SelreTra
             // Assigning the unit combos raises their change handlers, and the flag stops those
             // handlers from converting the new numbers again.
             FInLoading = true;
-            nbWidth.Value = aValues.Width;
-            nbHeight.Value = aValues.Height;
-            cbWidthDim.SelectedIndex = cbWidthDim.Items.IndexOf(aValues.DimWidth);
-            cbHeightDim.SelectedIndex = cbHeightDim.Items.IndexOf(aValues.DimHeight);
-            FInLoading = false;
+            try
+            {
+                nbWidth.Value = aValues.Width;
+                nbHeight.Value = aValues.Height;
+                cbWidthDim.SelectedIndex = cbWidthDim.Items.IndexOf(aValues.DimWidth);
+                cbHeightDim.SelectedIndex = cbHeightDim.Items.IndexOf(aValues.DimHeight);
+            }
+            finally
+            {
+                FInLoading = false;
+            }
         }
         private void cbWidthDim_SelectedValueChanged(object sender, System.EventArgs e)
         {
@@ -492,6 +498,8 @@ namespace GalviVik.SelreTra
                 NewFileForm.DimensionValues newValue = RecalcWhenWidthDim((System.Drawing.GraphicsUnit)cbWidthDim.SelectedItem, oldValue);
                 SetResultValues(newValue);
             }
+            if (cbWidthDim.SelectedItem is System.Drawing.GraphicsUnit)
+                OldWidthDim = (System.Drawing.GraphicsUnit)cbWidthDim.SelectedItem;
         }
         private void cbHeightDim_SelectedValueChanged(object sender, System.EventArgs e)
         {
@@ -501,6 +509,8 @@ namespace GalviVik.SelreTra
                 NewFileForm.DimensionValues newValue = RecalcWhenHeightDim((System.Drawing.GraphicsUnit)cbHeightDim.SelectedItem, oldValue);
                 SetResultValues(newValue);
             }
+            if (cbHeightDim.SelectedItem is System.Drawing.GraphicsUnit)
+                OldHeightDim = (System.Drawing.GraphicsUnit)cbHeightDim.SelectedItem;
         }
         private void cbWidthDim_DropDown(object sender, System.EventArgs e)
         {

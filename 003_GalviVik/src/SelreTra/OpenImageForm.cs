@@ -146,16 +146,18 @@ namespace GalviVik.SelreTra
 		
 		private void SetPicture(string fileName)
 		{
-			if(picture != null)
-				picture.Dispose();
-
+			Image newPicture;
 			using(Stream imageStream = new FileStream(fileName, FileMode.Open, FileAccess.Read))
 			{
   				Image realImage = Image.FromStream(imageStream);
-				picture = (Image)realImage.Clone();
+				newPicture = (Image)realImage.Clone();
 
 				realImage.Dispose();
 			}
+
+			if(picture != null)
+				picture.Dispose();
+			picture = newPicture;
 			
 			
 		}
@@ -169,8 +171,15 @@ namespace GalviVik.SelreTra
 			dialog.FilterIndex = 1;
 			if(dialog.ShowDialog() == DialogResult.OK)
 			{
-				this.SetPicture(dialog.FileName);
-				this.DialogResult = DialogResult.OK;
+				try
+				{
+					this.SetPicture(dialog.FileName);
+					this.DialogResult = DialogResult.OK;
+				}
+				catch(Exception ex)
+				{
+					MessageBox.Show(this, ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+				}
 			}
 			dialog.Dispose();
 		}
@@ -186,6 +195,9 @@ namespace GalviVik.SelreTra
 				return;
 			}
 			
+			if(!Directory.Exists(DefaultDirectory))
+				return;
+
 			TreeNode rootNode = new TreeNode(Path.GetFileName(DefaultDirectory));
 			rootNode.Tag = DefaultDirectory;
 			this.tvFolders.Nodes.Add(rootNode);

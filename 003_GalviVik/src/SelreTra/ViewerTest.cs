@@ -445,7 +445,15 @@ namespace GalviVik.SelreTra
 
 			e.Node.Nodes.Clear();
 			DirectoryInfo d = new DirectoryInfo(FullPath);
-			DirectoryInfo[] directories = d.GetDirectories();
+			DirectoryInfo[] directories;
+			try
+			{
+				directories = d.GetDirectories();
+			}
+			catch
+			{
+				return;
+			}
 			this.Cursor = Cursors.WaitCursor;
 
 			foreach (DirectoryInfo info in directories)
@@ -459,11 +467,17 @@ namespace GalviVik.SelreTra
 					t.ImageIndex = 0;
 					// Subfolder names are added only as placeholders so the glyph appears. They
 					// are replaced when this node is expanded.
-					DirectoryInfo[] subdirectories = info.GetDirectories();
-					foreach (DirectoryInfo inf in subdirectories)
+					try
 					{
-						TreeNode f = new TreeNode(inf.Name);
-						t.Nodes.Add(f);
+						DirectoryInfo[] subdirectories = info.GetDirectories();
+						foreach (DirectoryInfo inf in subdirectories)
+						{
+							TreeNode f = new TreeNode(inf.Name);
+							t.Nodes.Add(f);
+						}
+					}
+					catch
+					{
 					}
 					e.Node.Nodes.Add(t);
 				}

@@ -66,8 +66,6 @@ namespace GalviVik.Skin
                     gp = CalculateControlGraphicsPath(bitmap);
                 else
                     gp = CalculateControlGraphicsPath(bitmap, bgcolor);
-                gp = CalculateControlGraphicsPath(bitmap);
-                gp = CalculateControlGraphicsPath(bitmap, bgcolor);
                 // Region 에 표시
                 button.Region = new Region(gp);
 

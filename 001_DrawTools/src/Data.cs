@@ -204,10 +204,9 @@ namespace DrawTools
 
             x = rectangle.X;
             y = rectangle.Y;
-            width =larghezza;
-            // Size comes from the shared statics, not from this rectangle, and SetText below
-            // writes it back into the rectangle.
-            height = altezza;
+            width =rectangle.Width;
+            // Size comes from this rectangle, and SetText below writes it back into the rectangle.
+            height = rectangle.Height;
             RectangleF drawRect = new RectangleF(x, y, width, height);
             Pen blackPen = new Pen(Color.YellowGreen, 3);
             Graphics formGraphics;

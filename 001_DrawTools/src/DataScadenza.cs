@@ -254,9 +254,9 @@ namespace DrawTools
 
             x = rectangle.X;
             y = rectangle.Y;
-            // Width and height come from the shared statics, not from this instance's rectangle.
-            width = larghezza;
-            height = altezza;
+            // Width and height come from this instance's rectangle.
+            width = rectangle.Width;
+            height = rectangle.Height;
 
             //prendiamo la data di sistema
             sDate = DateTime.Now.ToString(); 
@@ -284,7 +284,7 @@ namespace DrawTools
             // The outline is drawn before the transform, so it stays at unscaled size.
             g.DrawRectangle(blackPen,x,y,width,height); 
             // Writes the drawn box back into rectangle, with Ceiling rounding any fraction up.
-            // This ties hit-testing and handles to the shared width and height.
+            // This ties hit-testing and handles to the drawn width and height.
             SetText((int)(Math.Ceiling(x)), (int)(Math.Ceiling(y)), (int)(Math.Ceiling(width)), (int)(Math.Ceiling(height)));
 
             gph.ScaleTransform(grandezza, grandezza1);

@@ -61,7 +61,7 @@ namespace DrawTools
 		}
         /// <summary>
         /// Position comes from x1 and y1, and size comes from a and b. a and b also set the shared
-        /// larghezza and altezza that Draw reads for every instance.
+        /// larghezza and altezza.
         /// </summary>
         public DataStrConfezione(int x1,int y1,int width1,int height1,string testo5,int a,int b,float grand,float grand1,int f,int g,int tipo)
         {
@@ -188,8 +188,8 @@ namespace DrawTools
             StringFormat drawFormat = null;
             x = rectangle.X;
             y = rectangle.Y;
-            width = larghezza;
-            height = altezza;
+            width = rectangle.Width;
+            height = rectangle.Height;
             RectangleF drawRect = new RectangleF(x, y, width, height);
             Pen dottedPen2 = new Pen(Color.Coral, 3);
             Graphics g1 = g;
@@ -203,8 +203,7 @@ namespace DrawTools
             drawRect.Y = maxH;
             // Drawn before the transform, so the outline is in unscaled coordinates.
             g.DrawRectangle(dottedPen2, x, y, width, height);    
-			// Every draw resets the rectangle size to the shared larghezza and altezza, replacing
-			// a size set elsewhere.
+			// Every draw writes the drawn box back into the rectangle.
 			SetText((int)Math.Ceiling(x), (int)Math.Ceiling(y), (int)Math.Ceiling(width), (int)Math.Ceiling(height));
             g.ScaleTransform(grandezza, grandezza1);
             // Used for any height not in the list above, always Regular.

@@ -770,10 +770,9 @@ namespace DrawTools
 		StringFormat format = null;
 	    x = rectangle.X;
 	    y = rectangle.Y;
-	    // larghezza and altezza are static, so every Tracciabilita7 is drawn with the size passed
-	    // to the most recent constructor. Its own rectangle size is not used here.
-	    width = larghezza;  
-	    height = altezza; 
+	    // Each Tracciabilita7 is drawn with its own rectangle size.
+	    width = rectangle.Width;  
+	    height = rectangle.Height; 
 	    RectangleF r = new RectangleF(x,y,width,height);    
             
 			
@@ -795,9 +794,7 @@ namespace DrawTools
 					                    
 				
 					
-						 // This overwrites the rectangle with the drawn box, rounded up. After
-						 // every paint the rectangle size is the shared larghezza and altezza
-						 // again.
+						 // This overwrites the rectangle with the drawn box, rounded up.
 						 SetText((int)System.Math.Ceiling(x),(int)System.Math.Ceiling(y),(int)System.Math.Ceiling(width),(int)System.Math.Ceiling(height));
 						gr.ScaleTransform(grandezza,grandezza1);
 						if(f == null)

@@ -174,9 +174,8 @@ namespace DrawTools
 
             StringFormat drawFormat = null;
 
-            // Size comes from the static larghezza and altezza, and SetText copies it into
-            // rectangle, so all Importo boxes share the last constructed size.
-            x = rectangle.X; y = rectangle.Y; width = larghezza; height = altezza;
+            // Size comes from this rectangle, and SetText copies it back into rectangle.
+            x = rectangle.X; y = rectangle.Y; width = rectangle.Width; height = rectangle.Height;
             RectangleF layoutRect = new RectangleF(x, y, width, height);
 
             Pen pen = new Pen(Color.Brown, 3);

@@ -158,10 +158,9 @@ namespace DrawTools {
             y = (float)rectangle.Y;
 
             
-            // The drawn size comes from the shared larghezza and altezza, not from the rectangle's
-            // own Width and Height.
-            width = larghezza;
-            height = altezza;
+            // The drawn size comes from the rectangle's own Width and Height.
+            width = rectangle.Width;
+            height = rectangle.Height;
             RectangleF drawRect = new RectangleF(x, y, width, height);
 
             Pen myPen = new Pen(Color.DarkGray, 3);
@@ -175,8 +174,8 @@ namespace DrawTools {
             drawRect.Y = aux2;
 
             g.DrawRectangle(myPen, x, y, width, height);
-            // This rewrites the bounds from the shared size, so hit testing follows larghezza and
-            // altezza after every paint.
+            // This rewrites the bounds from the drawn size, so hit testing follows the box after every
+            // paint.
             SetText((int)Math.Ceiling(x), (int)Math.Ceiling(y), (int)Math.Ceiling(width),
                 (int)Math.Ceiling(height));
 

@@ -94,8 +94,7 @@ namespace DrawTools
 
 
         /// <summary>
-        /// a and b set the size and also the shared larghezza and altezza that Draw applies to
-        /// every instance.
+        /// a and b set the size and also the shared larghezza and altezza.
         /// </summary>
         public Ingredienti4(int x1, int y1, int width1, int height1,string testo5,int a,int b,float grand,float grand1,int f,int g,int tipo)
         {
@@ -185,12 +184,11 @@ namespace DrawTools
 			
 			
 			
-			// Position comes from this instance, but size comes from the shared statics, so all
-			// instances draw with the last-set size.
+			// Position and size come from this instance.
 			x=rectangle.X;
 			y=rectangle.Y;
-			width = larghezza;
-			height= altezza;
+			width = rectangle.Width;
+			height= rectangle.Height;
 			RectangleF drawRect = new RectangleF(x,y,width,height);
 		
 
@@ -208,8 +206,7 @@ namespace DrawTools
 			// The frame is drawn before the transform, so its position and pen width are not
 			// scaled.
 			g.DrawRectangle(pen, x,  y, width, height);
-			// The rectangle adopts the drawn size, so handles and hit tests follow larghezza and
-			// altezza after the first paint.
+			// The rectangle adopts the drawn size, so handles and hit tests follow the drawn box.
 			SetText((int)Math.Ceiling(x),(int)Math.Ceiling(y),(int)Math.Ceiling(width),(int)Math.Ceiling(height));
 			
 			gfx.ScaleTransform(grandezza,grandezza1);

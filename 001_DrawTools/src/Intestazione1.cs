@@ -59,7 +59,7 @@ namespace DrawTools
 		}
         /// <summary>
         /// Position comes from x1 and y1, and size comes from a and b. a and b also set the shared
-        /// larghezza and altezza that Draw uses for every instance.
+        /// larghezza and altezza.
         /// </summary>
         public Intestazione1(int x1,int y1,int width1,int height1,string testo5,int a,int b,float grand,float grand1,int f,int g,int tipo)
         {
@@ -191,8 +191,8 @@ namespace DrawTools
             StringFormat drawFormat = null;
             x = rectangle.X;
             y = rectangle.Y;
-            width = larghezza;
-            height = altezza;
+            width = rectangle.Width;
+            height = rectangle.Height;
             RectangleF drawRect = new RectangleF(x, y, width, height);
             Pen dottedPen2 = new Pen(Color.Orange, 3);
             Graphics g1 = g;
@@ -207,8 +207,7 @@ namespace DrawTools
             // The outline is drawn before the scale transform, so it stays in unscaled
             // coordinates.
             g.DrawRectangle(dottedPen2, x, y, width, height);    
-			// Resets the rectangle to the shared larghezza and altezza on every draw. A size set
-			// through Rectangle or the default constructor lasts only until the next paint.
+			// Writes the drawn box back into the rectangle on every draw.
 			SetText((int)Math.Ceiling(x), (int)Math.Ceiling(y), (int)Math.Ceiling(width), (int)Math.Ceiling(height));
             g.ScaleTransform(grandezza, grandezza1);
             // Fallback for heights not listed above. It is always Regular, whatever tipologia

@@ -178,8 +178,8 @@ namespace DrawTools
             StringFormat sf = null;
             x = rectangle.X;
             y = rectangle.Y;
-            width = larghezza;
-            height = altezza;
+            width = rectangle.Width;
+            height = rectangle.Height;
             RectangleF rect = new RectangleF(x, y, width, height);
             Pen penny = new Pen(Color.Orange, 3);
 
@@ -193,8 +193,8 @@ namespace DrawTools
             rect.Y = yy;
             // Drawn before the transform, so the frame stays unscaled.
             g.DrawRectangle(penny, x, y, width, height);
-            // Resets the stored rectangle to the shared larghezza and altezza, so hit testing
-            // follows the drawn frame.
+            // Writes the drawn frame back into the stored rectangle, so hit testing follows the
+            // drawn frame.
             SetText((int)Math.Ceiling(x), (int)Math.Ceiling(y), (int)Math.Ceiling(width), (int)Math.Ceiling(height));
             g1.ScaleTransform(grandezza, grandezza1);
             // Any altezza outside the listed cases gets regular 20 pt.

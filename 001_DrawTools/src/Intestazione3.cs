@@ -223,9 +223,9 @@ namespace DrawTools
             //
             x = this.rectangle.X;
             y = this.rectangle.Y;
-            // The box size comes from the static larghezza and altezza, not from this rectangle.
-            width = larghezza;
-            height = altezza;
+            // The box size comes from this rectangle.
+            width = rectangle.Width;
+            height = rectangle.Height;
             RectangleF layoutRect = new RectangleF(x, y, width, height);
             // create pen
             Pen redPen = new Pen(Color.Orange, 3);
@@ -242,8 +242,7 @@ namespace DrawTools
 
             // draw bounding rectangle
             g.DrawRectangle(redPen, x, y, width, height);
-            // This writes the drawn box back into rectangle. Every paint resets Width and Height
-            // to larghezza and altezza, which replaces any size set by a resize.
+            // This writes the drawn box back into rectangle.
             SetText((int)Math.Ceiling((double)x), (int)Math.Ceiling((double)y), (int)Math.Ceiling((double)width), (int)Math.Ceiling((double)height));
 
             // scale X and Y for display

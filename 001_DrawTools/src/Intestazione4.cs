@@ -32,8 +32,7 @@ namespace DrawTools {
 		public float y = 50f;
 		
 		/// <summary>
-		/// Size and text are static too, so every instance draws with the size set by the most
-		/// recent constructor.
+		/// Size and text are static too; Draw takes each instance's size from its own rectangle.
 		/// </summary>
 		public static int altezza=0;
 		public static int larghezza=0;
@@ -203,8 +202,8 @@ namespace DrawTools {
 				StringFormat drawFormat = null;
 			 	x = rectangle.X;
 				y= rectangle.Y ;
-	 			width =larghezza;
-				height= altezza;
+	 			width =rectangle.Width;
+				height= rectangle.Height;
 				
 				RectangleF coordinate = new RectangleF(x,y,width,height);
 				
@@ -220,8 +219,8 @@ namespace DrawTools {
 				
 				// The outline is drawn before the transform, so it stays in unscaled canvas units.
 				g.DrawRectangle(p,x,y,width,height);
-				// Resizes the box to the shared larghezza x altezza, so hit testing and handles
-				// follow the size last set on the class.
+				// Writes the drawn box back, so hit testing and handles follow this instance's
+				// rectangle.
 				SetText((int)Math.Ceiling(x),(int)Math.Ceiling(y),(int)Math.Ceiling(width),(int)Math.Ceiling(height));
 				
 				g2.ScaleTransform(grandezza,grandezza1);

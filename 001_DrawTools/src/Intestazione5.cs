@@ -232,8 +232,8 @@ namespace DrawTools
 
             this.x = rectangle.X;
             this.y = rectangle.Y;
-            this.width = larghezza;
-            this.height = altezza;
+            this.width = rectangle.Width;
+            this.height = rectangle.Height;
             RectangleF pos = new RectangleF(x, y, width, height);
             Pen p = new Pen(System.Drawing.Color.Orange, 3);
 
@@ -247,8 +247,7 @@ namespace DrawTools
             pos.Y = scalingFactor1;
             // The frame is drawn before the scale transform, so it stays at true canvas size.
             g.DrawRectangle(p, this.x, this.y, this.width, this.height);
-            // Resizes the rectangle to the shared static width and height on every paint, so the
-            // box size follows those statics rather than the instance.
+            // Writes the drawn box back into the rectangle on every paint.
             SetText((int)Math.Ceiling(this.x), (int)Math.Ceiling(this.y), (int)Math.Ceiling(this.width), (int)Math.Ceiling(this.height));
 
             // Draw the text string scaled inside the rectangle.

@@ -183,8 +183,8 @@ namespace DrawTools
 			
 			x =  rectangle.X;
 			y =  rectangle.Y;
-			width = larghezza;
-			height= altezza;
+			width = rectangle.Width;
+			height= rectangle.Height;
 
 			RectangleF layoutRect = new RectangleF(x, y, width, height);
 			
@@ -202,8 +202,7 @@ namespace DrawTools
 			// own position.
 			g.DrawRectangle(rectanglePen, x, y, width, height);
 			
-			// Each paint resets the rectangle's size to the shared larghezza/altezza. Hit testing
-			// therefore follows the latest values.
+			// Each paint writes the drawn box back into the rectangle, so hit testing follows it.
 			SetText((int)Math.Ceiling(x), (int)Math.Ceiling(y), (int)Math.Ceiling(width), (int)Math.Ceiling(height));
 			
             gx.ScaleTransform(grandezza, grandezza1);

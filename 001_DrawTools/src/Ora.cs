@@ -206,10 +206,9 @@ namespace DrawTools {
 
  x = (rectangle.X);
  y = (rectangle.Y);
- // Size is taken from the static larghezza and altezza, not from the rectangle, so after SetText
- // below the rectangle's size follows the last constructed Ora.
- width = larghezza;
- height = altezza;
+ // Size is taken from the rectangle, and SetText below writes it back.
+ width = rectangle.Width;
+ height = rectangle.Height;
  RectangleF rectf = new RectangleF(x, y, width, height);
 
     Pen p1 = new Pen(Color.YellowGreen, 3);

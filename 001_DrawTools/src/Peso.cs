@@ -179,8 +179,8 @@ namespace DrawTools
 			
 			x =  rectangle.X;
 			y =  rectangle.Y;
-			width = larghezza;
-			height= altezza;
+			width = rectangle.Width;
+			height= rectangle.Height;
 
 			RectangleF layoutRect = new RectangleF(x, y, width, height);
 			
@@ -195,7 +195,7 @@ namespace DrawTools
 
 			g.DrawRectangle(rectanglePen, x, y, width, height);
 			
-			// The rectangle's size is replaced on every paint with the shared larghezza/altezza.
+			// The rectangle is rewritten on every paint with the drawn box.
 			SetText((int)Math.Ceiling(x), (int)Math.Ceiling(y), (int)Math.Ceiling(width), (int)Math.Ceiling(height));
 			
 			gx.ScaleTransform(grandezza, grandezza1);

@@ -298,12 +298,11 @@ public TabellaNutrizionale5(int x1, int y1, int width1, int height1, string test
 
 
 
-            // The position comes from rectangle, but the size comes from the shared larghezza and
-            // altezza.
+            // The position and the size come from rectangle.
             x = rectangle.X;
             y = rectangle.Y;
-            width = larghezza;
-            height = altezza;
+            width = rectangle.Width;
+            height = rectangle.Height;
             RectangleF rect = new RectangleF(x, y, width, height);
 
 
@@ -323,8 +322,7 @@ public TabellaNutrizionale5(int x1, int y1, int width1, int height1, string test
             // Drawn before the transform is applied, so the frame is never scaled.
             g.DrawRectangle(redPen, x, y, width, height);
 
-            // Writes the drawn bounds back, so on each paint the rectangle's size is reset to
-            // larghezza x altezza.
+            // Writes the drawn bounds back into the rectangle on each paint.
             SetText((int)(Math.Ceiling(x)), (int)(Math.Ceiling(y)), (int)(Math.Ceiling(width)), (int)(Math.Ceiling(height)));
             newGraphics.ScaleTransform(grandezza, grandezza1);
             

@@ -223,8 +223,8 @@ namespace DrawTools
             StringFormat drawFormat = null;
             x = rectangle.X;
             y = rectangle.Y;
-            width = larghezza;
-            height = altezza;
+            width = rectangle.Width;
+            height = rectangle.Height;
 
             RectangleF rect = new RectangleF(x, y, width, height);
 
@@ -244,8 +244,7 @@ namespace DrawTools
             // The frame is drawn before the transform, so it is never scaled.
             g.DrawRectangle(p1, x, y, width, height);
 
-            // The rectangle takes its size from the shared larghezza/altezza, not from its own
-            // earlier size.
+            // The rectangle keeps the drawn size.
             SetText((int)Math.Ceiling(x), (int)Math.Ceiling(y), (int)Math.Ceiling(width), (int)Math.Ceiling(height));
 
             flusso.ScaleTransform(grandezza, grandezza1);

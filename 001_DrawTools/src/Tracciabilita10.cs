@@ -210,8 +210,8 @@ namespace DrawTools
 
             x = rectangle.X;
             y = rectangle.Y;
-            width = larghezza;
-            height = altezza;
+            width = rectangle.Width;
+            height = rectangle.Height;
             
             RectangleF textLayoutRectangle = new RectangleF(x, y, width, height);//rectangle.X y sono le posizioni del rettangolo blu, x,y,width,height sono le caratteristiche della scritta iniziali
 
@@ -229,8 +229,8 @@ namespace DrawTools
             textLayoutRectangle.X = x2;
             textLayoutRectangle.Y = y2;
 
-                // Rewrites the rectangle from the shared static width and height on every draw, so
-                // hit testing matches the box just painted.
+                // Rewrites the rectangle from the drawn box on every draw, so hit testing matches the
+                // box just painted.
                 SetText((int)Math.Ceiling(x), (int)Math.Ceiling(y), (int)Math.Ceiling(width), (int)Math.Ceiling(height));
                 // The scale applies to everything drawn on g until ResetTransform. It must
                 // therefore come after the blue rectangle and before DrawString.

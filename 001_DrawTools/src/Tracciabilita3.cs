@@ -59,8 +59,8 @@ namespace DrawTools
             set { rectangle = value; }
         }
         /// <summary>
-        /// Static, so the last constructor call sets the drawn size for every instance. Draw uses
-        /// these values, not the rectangle's own size.
+        /// Static, so the last constructor call sets these for every instance. Draw uses the
+        /// rectangle's own size.
         /// </summary>
         public static int altezza = 0;
         public static int larghezza = 0;
@@ -274,13 +274,12 @@ namespace DrawTools
 
 
 
-            // The outline takes its position from the rectangle and its size from the static
-            // larghezza and altezza.
+            // The outline takes its position and size from the rectangle.
             x = rectangle.X;
             y = rectangle.Y;
 
-            width = larghezza;
-            height = altezza;
+            width = rectangle.Width;
+            height = rectangle.Height;
 
             RectangleF rect = new RectangleF(x, y, width, height);
 

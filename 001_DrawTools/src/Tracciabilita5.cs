@@ -207,10 +207,9 @@ namespace DrawTools
 
             x = rectangle.X;
             y = rectangle.Y;
-            // The size comes from the shared statics, not from this instance's rectangle, so all
-            // objects of this type draw the same size.
-            width = larghezza;
-            height = altezza;
+            // The size comes from this instance's rectangle.
+            width = rectangle.Width;
+            height = rectangle.Height;
 
 
 
@@ -244,8 +243,8 @@ namespace DrawTools
 
              // The outline is drawn before the transform, so it is not scaled.
              g.DrawRectangle(p, x, y, width, height);
-             // Rewrites the rectangle with the shared size, so after the first paint hit testing
-             // and handles follow larghezza and altezza.
+             // Rewrites the rectangle with the drawn size, so hit testing and handles follow the
+             // drawn box.
              SetText((int)Math.Ceiling(x), (int)Math.Ceiling(y), (int)Math.Ceiling(width), (int)Math.Ceiling(height));
             gfx.ScaleTransform(grandezza, grandezza1);
 

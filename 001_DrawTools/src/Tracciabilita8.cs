@@ -179,12 +179,11 @@ namespace DrawTools {
                 }
                 SolidBrush drawBrush = new SolidBrush(Color.Black);
                 StringFormat drawFormat = null;
-                // Position comes from this object, but width and height come from the shared
-                // static size.
+                // Position, width and height come from this object.
                 x = rectangle.X;
                 y = rectangle.Y;
-                width = larghezza;
-                height = altezza;
+                width = rectangle.Width;
+                height = rectangle.Height;
                 RectangleF drawRect = new RectangleF(x, y, width, height);
                 Pen bold_B_Pen = new Pen(Color.Blue, 3);
                 Graphics gpx = g;
@@ -198,8 +197,8 @@ namespace DrawTools {
                 drawRect.Y = partecY;
                 // Drawn before ScaleTransform, so the frame keeps its unscaled size.
                 g.DrawRectangle(bold_B_Pen, x, y, width, height);
-                // Resets the rectangle to the shared size on every paint, so hit testing and
-                // handles use larghezza by altezza.
+                // Writes the drawn box back into the rectangle on every paint, so hit testing and
+                // handles follow it.
                 SetText((int)Math.Ceiling(x), (int)Math.Ceiling(y), (int)Math.Ceiling(width), (int)Math.Ceiling(height));
                 gpx.ScaleTransform(grandezza, grandezza1);
                 // Any height outside the table falls back to 20pt regular.

@@ -189,8 +189,8 @@ namespace DrawTools
 			
 			x = rectangle.X;
 			y = rectangle.Y;
-			width = larghezza;
-			height = altezza;
+			width = rectangle.Width;
+			height = rectangle.Height;
 			RectangleF layoutRectangle = new RectangleF(x, y, width, height);
 			Pen pen1 = new Pen(Color.Blue, 3);
 			Graphics g1 = g;

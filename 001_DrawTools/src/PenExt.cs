@@ -126,7 +126,10 @@ namespace DrawTools
         {
             if (((NumericUpDown)Sender).Text.Trim() == "")
                 ((NumericUpDown)Sender).Text = "0";
-            Width.PropValue = Convert.ToDouble(((NumericUpDown)Sender).Text);
+            double typedWidth;
+            if (!double.TryParse(((NumericUpDown)Sender).Text, out typedWidth))
+                return;
+            Width.PropValue = typedWidth;
             MainDrawArea.SetDirty();
             MainDrawArea.Refresh();
         }

@@ -58,11 +58,12 @@ namespace DrawTools
 
 		private void KeyUpRoundRadius(Object Sender, KeyEventArgs e)	
 		{
-			// An empty box is set to "0" first so Convert.ToSingle does not throw on the blank
-			// text.
+			// An empty box is set to "0" first so the blank text parses.
 			if (((NumericUpDown)Sender).Text.Trim() == "") ((NumericUpDown)Sender).Text = "0";
-			// Typed text that is not a number still throws here.
-			RoundRaduis.PropValue = Convert.ToSingle(((NumericUpDown)Sender).Text);
+			// Partial text such as a lone sign or separator is not a number yet; wait for more input.
+			float radius;
+			if (!float.TryParse(((NumericUpDown)Sender).Text, out radius)) return;
+			RoundRaduis.PropValue = radius;
 			MainDrawArea.SetDirty();
 			MainDrawArea.Refresh();
 		}

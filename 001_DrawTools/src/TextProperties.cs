@@ -488,7 +488,9 @@ namespace DrawTools
 			// An empty box becomes "0", which stores size 0; the font builders raise a zero size
 			// to 1.
 			if (((System.Windows.Forms.NumericUpDown) Sender).Text.Trim() == "") ((System.Windows.Forms.NumericUpDown) Sender).Text = "0";
-			this.TextSize.PropValue = Convert.ToDouble(((System.Windows.Forms.NumericUpDown) Sender).Text);
+			double size;
+			if (!double.TryParse(((System.Windows.Forms.NumericUpDown) Sender).Text, out size)) return;
+			this.TextSize.PropValue = size;
 			MainDrawArea.SetDirty();
 			MainDrawArea.Refresh();
 		}

@@ -56,7 +56,7 @@ namespace DrawTools
           {
             ObjectTextureBrush.SelfBrush = new System.Drawing.TextureBrush(ObjectTextureBrush.LineImage,
               ObjectTextureBrush.LineWrapMode);
-            ((System.Drawing.TextureBrush)ObjectTextureBrush.SelfBrush).ScaleTransform(0, 0);
+            ((System.Drawing.TextureBrush)ObjectTextureBrush.SelfBrush).ScaleTransform(1, 1);
           }
           catch
           {

@@ -351,6 +351,8 @@ namespace DrawTools
             // SelectedIndexChanged handlers. The flag makes them return instead of pushing the
             // same values back into the property object.
             loadingValues = true;
+            try
+            {
 
             ToolProperties.SetComboBoxValue(cbSmoothingMode, ((ShapeProperties)DrawToolProperies).ShapeSmoothingMode);
             ToolProperties.SetComboBoxValue(cbFillBrush, ((ShapeProperties)DrawToolProperies).FillBrushes.ObjectBrush);
@@ -368,8 +370,11 @@ namespace DrawTools
             btnFllColor.BackColor = (Color)((ShapeProperties)DrawToolProperies).FillColor.PropValue;
 
             btnContourColor.BackColor = (Color)((ShapeProperties)DrawToolProperies).ShapeColor.PropValue;
-
+            }
+            finally
+            {
             loadingValues = false;
+            }
         }
         public override void InitControlValues()
         {

@@ -402,9 +402,12 @@ namespace DrawTools
                 toolTip.SetToolTip(btnFont, btnFont.Text);
             }
             // NumericUpDown throws ArgumentOutOfRangeException for values outside its range, so
-            // rotation must lie within 0 to 10000 and size within the default 0 to 100.
+            // rotation must lie within 0 to 10000; the size box grows to a size above its 100.
             nbRotate.Value = Convert.ToDecimal(((TextProperties)DrawToolProperies).Rotate.PropValue);
-            nbSize.Value = Convert.ToDecimal(((TextProperties)DrawToolProperies).TextSize.PropValue);
+            decimal textSize = Convert.ToDecimal(((TextProperties)DrawToolProperies).TextSize.PropValue);
+            if (textSize > nbSize.Maximum)
+                nbSize.Maximum = textSize;
+            nbSize.Value = textSize;
             // The colour button has no text and serves as a swatch, so its back colour shows the
             // text colour.
             btnColor.BackColor = (Color)((TextProperties)DrawToolProperies).TextColor.PropValue;

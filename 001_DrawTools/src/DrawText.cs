@@ -214,12 +214,13 @@ namespace DrawTools
             }
             else
             {
+                GraphicsState gs = g.Save();
                 g.TranslateTransform(normrect.X + normrect.Width / 2, normrect.Y + normrect.Height / 2, MatrixOrder.Prepend);
                 g.RotateTransform(rotate, MatrixOrder.Prepend);
                 g.DrawString((string)((TextProperties)DrawObjectProperties).Text.PropValue, font, brush, new RectangleF(-normrect.Width / 2, -normrect.Height / 2, normrect.Width, normrect.Height), format);
-                // ResetTransform also clears any transform the caller had set, not only the
-                // rotation.
+                // ResetTransform clears g's transform; Restore then brings back the caller's state.
                 g.ResetTransform();
+                g.Restore(gs);
             }
             font.Dispose();
         }

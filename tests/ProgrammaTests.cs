@@ -147,13 +147,17 @@ namespace DrawTools.Tests
             var prima = Form1.drawArea.GraphicsList;
             Assert.True(form.docManager.NewDocument());
             Assert.Equal(0, Form1.drawArea.GraphicsList.Count);
+            // Come in un avvio nuovo: nessun campo ha ancora dato le misure alla sua classe.
+            Data.altezza = Data.larghezza = Peso.altezza = Peso.larghezza = 0;
             Assert.True(form.docManager.OpenDocument(file));
             var dopo = Form1.drawArea.GraphicsList;
+            form.Etichetta().Dispose();
             Assert.Equal(prima.Count, dopo.Count);
             for (int i = 0; i < prima.Count; i++)
             {
                 Assert.Equal(prima[i].GetType(), dopo[i].GetType());
                 Assert.Equal(prima[i].Testo1, dopo[i].Testo1);
+                Assert.Equal(prima[i].Immagine, dopo[i].Immagine);
                 Assert.Equal(prima[i].GetHandle(1), dopo[i].GetHandle(1));
                 Assert.Equal(prima[i].GetHandle(5), dopo[i].GetHandle(5));
             }

@@ -651,12 +651,20 @@ namespace GalviVik.SelreTra
         private void SetResultValues(NewFileForm.DimensionValues aValues)
         {
             inLoading = true;
-            nbWidth.Value = aValues.Width;
-            nbHeight.Value = aValues.Height;
-            // IndexOf gives -1 for a unit not in the list, which clears the selection.
-            cbWidthDim.SelectedIndex = cbWidthDim.Items.IndexOf(aValues.DimWidth);
-            cbHeightDim.SelectedIndex = cbHeightDim.Items.IndexOf(aValues.DimHeight);
-            inLoading = false;
+            try
+            {
+                nbWidth.Value = aValues.Width;
+                nbHeight.Value = aValues.Height;
+                // IndexOf gives -1 for a unit not in the list, which clears the selection.
+                cbWidthDim.SelectedIndex = cbWidthDim.Items.IndexOf(aValues.DimWidth);
+                cbHeightDim.SelectedIndex = cbHeightDim.Items.IndexOf(aValues.DimHeight);
+                OldWidthDim = aValues.DimWidth;
+                OldHeightDim = aValues.DimHeight;
+            }
+            finally
+            {
+                inLoading = false;
+            }
         }
 
         private void cbWidthDim_SelectedValueChanged(object sender, EventArgs e)
@@ -717,6 +725,7 @@ namespace GalviVik.SelreTra
                 this.nbHeight.Value = Convert.ToDecimal(label.Rect.Height);
                 this.cbWidthDim.SelectedIndex = this.cbWidthDim.Items.IndexOf(label.Unit);
                 this.cbHeightDim.SelectedIndex = this.cbHeightDim.Items.IndexOf(label.Unit);
+                OldWidthDim = OldHeightDim = label.Unit;
                 this.nbLeft.Value = Math.Round(Convert.ToDecimal(((LabelType)label).PrintMargins.Left) / 100, 2);
                 this.nbTop.Value = Math.Round(Convert.ToDecimal(((LabelType)label).PrintMargins.Top) / 100, 2);
                 this.nbRight.Value = Math.Round(Convert.ToDecimal(((LabelType)label).PrintMargins.Right) / 100, 2);

@@ -165,6 +165,18 @@ public class GalviVikTests
         Assert.Equal(chosen.Rect.Size, area.GraphicsList.Format.Rect.Size);
         Assert.NotSame(chosen, area.GraphicsList.Format);
         Assert.Equal(305, area.GraphicsList.Resolution);   // 12 x 25.4 per inch
+
+        // The height unit changed three times from the keyboard, without opening the list.
+        Assert.True(WithDialogs(() => new LabelPropertiesForm().Execute(area), f =>
+        {
+            if (!(f is LabelPropertiesForm) || !f.Visible)
+                return;
+            ComboBox heightDim = (ComboBox)f.Controls.Find("cbHeightDim", true)[0];
+            for (int i = 0; i < 3; i++)
+                heightDim.SelectedIndex = 1 - heightDim.SelectedIndex;
+            ((Button)f.Controls.Find("colorButtonOk", true)[0]).PerformClick();
+        }));
+        Assert.Equal(Math.Round(chosen.Rect.Height, 2), Math.Round(area.GraphicsList.Format.Rect.Height, 2));
     }
 
     [Fact]

@@ -141,7 +141,17 @@ public class GalviVikTests
         NewFileForm.DimensionValues inch = NewFileForm.RecalcWhenHeightDim(GraphicsUnit.Inch, mm);
         Assert.Equal(new[] { 2m, 1m }, new[] { Math.Round(inch.Width, 3), Math.Round(inch.Height, 3) });
         using (NewFileForm form = new NewFileForm())
+        {
             Assert.Equal(23.622m, Math.Round(form.RecalcResolution(GraphicsUnit.Millimeter, 600m), 3));
+            // The width unit changed twice from the keyboard, without opening the list.
+            form.Show();
+            ComboBox widthDim = (ComboBox)form.Controls.Find("cbWidthDim", true)[0];
+            NumericUpDown width = (NumericUpDown)form.Controls.Find("nbWidth", true)[0];
+            decimal before = width.Value;
+            for (int i = 0; i < 2; i++)
+                widthDim.SelectedIndex = 1 - widthDim.SelectedIndex;
+            Assert.Equal(before, width.Value);
+        }
     }
 
     [Fact]

@@ -92,6 +92,10 @@ namespace DrawTools.Tests
             Assert.Equal("012", Programma.Layout()[0].Substring(10, 3));
             // Grassetto dall'indice 9; senza scelta vale la descrizione data.
             Assert.Equal(new[] { "1", "1", "12", "55", "15", "1", "2" }, new ControlloFont().check("PESO", "", 9, "0000", "0000", "0000"));
+            // Un codice letto dal layout torna lo stesso codice.
+            ControlloFont cf = new ControlloFont();
+            foreach (string codice in new[] { "007", "033" })
+                Assert.Equal(codice, cf.controlloFont(cf.controlloFont1(codice, "PESO"), "PESO"));
         }
 
         [Fact]

@@ -11,7 +11,7 @@ using DrawTools;
 using GalviVik.SelreTra;
 using Xunit;
 
-// 003_GalviVik's jobs: the gallery against its stand-in, custom label formats, settings,
+// GalviVik's jobs: the gallery against its stand-in, custom label formats, settings,
 // the refused registration, NewFileForm's units, and the screens on a drawing area or a saved drawing.
 public class GalviVikTests
 {

@@ -298,7 +298,7 @@ namespace DrawTools
 						// Any exception while creating or transforming the texture brush is
 						// swallowed, so SelfBrush may remain the earlier brush.
 						ObjectTextureBrush.SelfBrush = new TextureBrush(ObjectTextureBrush.LineImage, ObjectTextureBrush.LineWrapMode);
-				        ((TextureBrush)ObjectTextureBrush.SelfBrush).ScaleTransform(0, 0);
+				        ((TextureBrush)ObjectTextureBrush.SelfBrush).ScaleTransform(1, 1);
                     }
                     catch{}
 					break;

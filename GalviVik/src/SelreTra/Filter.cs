@@ -89,14 +89,14 @@ namespace GalviVik.SelreTra
 		{
 			ArrayList labels = new ArrayList();
 
-			WebClient page = new WebClient();
+			WebClient client = new WebClient();
 			try
 			{
-				Byte[] pageData = page.DownloadData(this.GetPrepareUrl());
+				Byte[] pageData = client.DownloadData(this.GetPrepareUrl());
 								
-				Stream SR = new MemoryStream(pageData);
+				Stream stream = new MemoryStream(pageData);
 
-				XmlTextReader reader = new XmlTextReader(SR);
+				XmlTextReader reader = new XmlTextReader(stream);
 				// With no resolver, DTDs and external entities named in the downloaded XML are not
 				// fetched.
 				reader.XmlResolver = null;
@@ -105,7 +105,7 @@ namespace GalviVik.SelreTra
 					ParceNode(reader, labels, ref RecordCount);
 				}
 				reader.Close();
-				SR.Close();
+				stream.Close();
 			}
 			catch
 			{

@@ -5,7 +5,7 @@ namespace GalviVik.SelreTra
 {
 	public class Galery
 	{
-		private GaleryForm _F = null;
+		private GaleryForm _form = null;
 
 		private string[] CwrFilePath;
 
@@ -15,17 +15,17 @@ namespace GalviVik.SelreTra
 		/// </summary>
 		public Galery(System.Windows.Forms.ListView.ListViewItemCollection cwrs)
 		{	
-			if(this._F == null)
+			if(this._form == null)
 			{
-				this._F = new GaleryForm();
-				this.CwrFilePath = this._F.Execute(Category.LoadCategories(), cwrs);
+				this._form = new GaleryForm();
+				this.CwrFilePath = this._form.Execute(Category.LoadCategories(), cwrs);
 			}
 		}
 
 		public void Execute(System.Windows.Forms.ListView.ListViewItemCollection cwrs)
 		{
-			if(this._F != null)
-				this.CwrFilePath = this._F.Execute(cwrs);
+			if(this._form != null)
+				this.CwrFilePath = this._form.Execute(cwrs);
 		}
 
 		public string[] GetCwrFileNames()
@@ -38,8 +38,8 @@ namespace GalviVik.SelreTra
 		/// </summary>
 		~Galery()
 		{
-			if(this._F != null)
-				this._F.Dispose();
+			if(this._form != null)
+				this._form.Dispose();
 		}
 	}
 

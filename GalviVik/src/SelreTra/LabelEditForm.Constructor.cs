@@ -13,7 +13,7 @@ namespace GalviVik.SelreTra
 
 		private void lvCustomFormats_MouseDown(object sender, MouseEventArgs e)
 		{
-			p = new Point(e.X, e.Y);
+			mouseDownPoint = new Point(e.X, e.Y);
 		}
 	}
 }

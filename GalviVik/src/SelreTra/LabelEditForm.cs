@@ -44,7 +44,7 @@ namespace GalviVik.SelreTra
 		private System.ComponentModel.IContainer components = null;
 
         private ArrayList customList;
-        private Point p;
+        private Point mouseDownPoint;
 
         protected override void Dispose(bool disposing)
         {
@@ -552,9 +552,9 @@ namespace GalviVik.SelreTra
 
         private void lvCustomFormats_MouseUp(object sender, System.Windows.Forms.MouseEventArgs e)
         {
-            // This hit-tests at the point stored in p. Releasing the mouse over empty space leaves
+            // This hit-tests at the point stored in mouseDownPoint. Releasing the mouse over empty space leaves
             // the controls unchanged.
-            ListViewItem currentItem = this.lvCustomFormats.GetItemAt(p.X, p.Y);
+            ListViewItem currentItem = this.lvCustomFormats.GetItemAt(mouseDownPoint.X, mouseDownPoint.Y);
 
             if (currentItem != null)
                 this.LoadLabelToControls((LabelType)currentItem.Tag);

@@ -226,34 +226,34 @@ namespace GalviVik.SelreTra
 			
 			for(int i = 0; i < folders.Length; i++)
 			{
-				TreeNode node = new TreeNode(Path.GetFileName(folders[i].ToString()));
-				node.Tag = folders[i].ToString();
+				TreeNode node = new TreeNode(Path.GetFileName(folders[i]));
+				node.Tag = folders[i];
 				parentNode.Nodes.Add(node);
-				FillDirectories(folders[i].ToString(), node);
+				FillDirectories(folders[i], node);
 			}
 		}
 
 
 		private void FillImages(TreeNode node)
 		{
-			string[] folders = Directory.GetFiles(node.Tag.ToString());
+			string[] files = Directory.GetFiles(node.Tag.ToString());
 			lvImages.Items.Clear();
 			imageList.Images.Clear();	
 			
-			for(int i = 0; i < folders.Length; i++)
+			for(int i = 0; i < files.Length; i++)
 			{
 								
 				try
 				{
 
 					ListViewItem item = new ListViewItem();
-					item.Tag = folders[i].ToString();
-					item.Text = Path.GetFileName(folders[i].ToString());
+					item.Tag = files[i];
+					item.Text = Path.GetFileName(files[i]);
 
 				
 					//Loading a copy through a stream keeps the image file unlocked
 
-					using(Stream imageStream = new FileStream(folders[i].ToString(), FileMode.Open, FileAccess.Read))
+					using(Stream imageStream = new FileStream(files[i], FileMode.Open, FileAccess.Read))
 					{
 				  		Image realImage = Image.FromStream(imageStream);
 						Image newImage = (Image)realImage.Clone();

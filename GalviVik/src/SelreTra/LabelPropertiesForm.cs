@@ -726,13 +726,13 @@ namespace GalviVik.SelreTra
                 this.cbWidthDim.SelectedIndex = this.cbWidthDim.Items.IndexOf(label.Unit);
                 this.cbHeightDim.SelectedIndex = this.cbHeightDim.Items.IndexOf(label.Unit);
                 OldWidthDim = OldHeightDim = label.Unit;
-                this.nbLeft.Value = Math.Round(Convert.ToDecimal(((LabelType)label).PrintMargins.Left) / 100, 2);
-                this.nbTop.Value = Math.Round(Convert.ToDecimal(((LabelType)label).PrintMargins.Top) / 100, 2);
-                this.nbRight.Value = Math.Round(Convert.ToDecimal(((LabelType)label).PrintMargins.Right) / 100, 2);
-                this.nbBottom.Value = Math.Round(Convert.ToDecimal(((LabelType)label).PrintMargins.Bottom) / 100, 2);
+                this.nbLeft.Value = Math.Round(Convert.ToDecimal(label.PrintMargins.Left) / 100, 2);
+                this.nbTop.Value = Math.Round(Convert.ToDecimal(label.PrintMargins.Top) / 100, 2);
+                this.nbRight.Value = Math.Round(Convert.ToDecimal(label.PrintMargins.Right) / 100, 2);
+                this.nbBottom.Value = Math.Round(Convert.ToDecimal(label.PrintMargins.Bottom) / 100, 2);
 
-                this.nbVertical.Value = Convert.ToDecimal(((LabelType)label).VerticalGap);
-                this.nbGorizontal.Value = Convert.ToDecimal(((LabelType)label).GorizontalGap);
+                this.nbVertical.Value = Convert.ToDecimal(label.VerticalGap);
+                this.nbGorizontal.Value = Convert.ToDecimal(label.GorizontalGap);
                 this.inLoading = false;
             }
         }

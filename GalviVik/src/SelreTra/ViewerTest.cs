@@ -335,16 +335,16 @@ namespace GalviVik.SelreTra
 			{
 				// Integer division runs first, so the value stays in 0..99. With three files it
 				// steps 0, 33, 66.
-				progress.Value = Convert.ToInt32(Math.Round(Convert.ToDecimal(100 * i / files.Length)));
+				progress.Value = 100 * i / files.Length;
 				progress.Invalidate();
 				try
 				{
 					ListViewItem lvi = new ListViewItem();
-					lvi.Text = Path.GetFileName(files[i].ToString());
-					lvi.Tag = files[i].ToString();
+					lvi.Text = Path.GetFileName(files[i]);
+					lvi.Tag = files[i];
 
 					Image bitmap = null;
-					bitmap = CWRToBitmap.GetBitmapFromCWRFile(files[i].ToString());
+					bitmap = CWRToBitmap.GetBitmapFromCWRFile(files[i]);
 
 					// The image list keeps its own copy, so the loaded bitmap can be disposed
 					// right after.

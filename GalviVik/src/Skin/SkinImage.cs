@@ -105,7 +105,7 @@ namespace GalviVik.Skin
 				{
 					case "type":
 					{
-						switch(System.Convert.ToString(xmlreader.Value))
+						switch(xmlreader.Value)
 						{
 							case "normal":
 							{
@@ -150,7 +150,7 @@ namespace GalviVik.Skin
                           
 							default:
 							{
-								ErrorLog.AddMessage(ErrorLog.Type.Error, System.Convert.ToString(xmlreader.Value) + " unknown file type" );
+								ErrorLog.AddMessage(ErrorLog.Type.Error, xmlreader.Value + " unknown file type" );
 								break;
 							}
 						}
@@ -158,7 +158,7 @@ namespace GalviVik.Skin
 					}
 					case "src":
 					{
-						FileName = path + System.Convert.ToString(xmlreader.Value);
+						FileName = path + xmlreader.Value;
 
                         
 						break;

@@ -83,7 +83,7 @@ namespace GalviVik.Skin
 				switch(xmlreader.Name)
 				{
 					case "name":
-						name = Convert.ToString(xmlreader.Value);
+						name = xmlreader.Value;
 						break;
 
 					case "x":

@@ -180,7 +180,7 @@ namespace DrawTools.Tests
             Form1 form = Programma.Avvia();
             form.AggiungiCampo("TARA");
             Assert.NotEqual("02" + Vuota, Programma.Layout()[1]);
-            new CancellaCampiClick().cancellaTest();
+            new CancellaCampiClick().cancellaSelezione();
             Assert.Equal(0, Form1.drawArea.GraphicsList.Count);
             Assert.Equal("02" + Vuota, Programma.Layout()[1]);
         }

@@ -17,7 +17,7 @@ namespace DrawTools
     {
 
 
-        public void cancellaTest()
+        public void cancellaSelezione()
         {
 
             // Read before the delete and the Refresh below, because every repaint of a
@@ -305,50 +305,50 @@ namespace DrawTools
             char[] c5 = new char[4];
             char[] c6 = new char[4];
 
-            StringBuilder rettanglo = new StringBuilder();
+            StringBuilder riga = new StringBuilder();
 
 
             for (int i = 0; i < lines.Length; i++)
             {
 
-                rettanglo.Clear();
-                rettanglo.Append(lines[i]);
+                riga.Clear();
+                riga.Append(lines[i]);
 
-                rettanglo.CopyTo(0, c, 0, 2);
+                riga.CopyTo(0, c, 0, 2);
                 // Replace acts on the whole line, so from here on every field reads '-' as '0'.
                 // Only the two-character code was copied before it.
-                rettanglo = rettanglo.Replace("-", "0");
+                riga = riga.Replace("-", "0");
                 string l = new string(c);
 
-                rettanglo.CopyTo(2, c1, 0, 4);
-                rettanglo = rettanglo.Replace("-", "0");
+                riga.CopyTo(2, c1, 0, 4);
+                riga = riga.Replace("-", "0");
                 // Any non-digit left in a field makes Convert.ToInt32 throw FormatException and
                 // stops the loop.
                 int x1 = Convert.ToInt32(new string(c1));
 
-                rettanglo.CopyTo(6, c2, 0, 4);
+                riga.CopyTo(6, c2, 0, 4);
                 int y1 = Convert.ToInt32(new string(c2));
 
-                rettanglo.CopyTo(10, c3, 0, 3);
+                riga.CopyTo(10, c3, 0, 3);
 
-                rettanglo = rettanglo.Replace("-", "0");
+                riga = riga.Replace("-", "0");
 
                 string font = new string(c3);
 
                 int f1 = Convert.ToInt32(new string(c3));
 
-                rettanglo.CopyTo(13, c4, 0, 4);
-                rettanglo = rettanglo.Replace("-", "0");
+                riga.CopyTo(13, c4, 0, 4);
+                riga = riga.Replace("-", "0");
                 string gr = new string(c4);
                 int gr1 = Convert.ToInt32(new string(c4));
 
-                rettanglo.CopyTo(17, c5, 0, 4);
-                rettanglo = rettanglo.Replace("-", "0");
+                riga.CopyTo(17, c5, 0, 4);
+                riga = riga.Replace("-", "0");
                 string gra = new string(c5);
                 int gra1 = Convert.ToInt32(new string(c5));
 
-                rettanglo.CopyTo(21, c6, 0, 3);    //Tipologia carattere 1 o 2
-                rettanglo = rettanglo.Replace("-", "0");
+                riga.CopyTo(21, c6, 0, 3);    //Tipologia carattere 1 o 2
+                riga = riga.Replace("-", "0");
                 string tipo = new string(c6);
                 int tipo1 = Convert.ToInt32(new string(c6));
 

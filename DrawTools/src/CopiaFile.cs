@@ -12,12 +12,12 @@ namespace DrawTools
         /// nome "A" and path3 "D:\x" the target is "D:\x\A.txt". A missing source file throws
         /// before anything is copied.
         /// </summary>
-        public void Main(String nome, String path3)
+        public void Copia(String nome, String path3)
         {
             Console.WriteLine("********************** SONO IN COPIA FILE ****************** ");
             String path1 = @"C:\WaageEtichetta - Dati\WriteLines.txt";
-            int csound = File.ReadAllLines(@"C:\WaageEtichetta - Dati\WriteLines.txt").Length;
-            Console.WriteLine("Numero di linee presenti: " + csound);
+            int numeroLinee = File.ReadAllLines(@"C:\WaageEtichetta - Dati\WriteLines.txt").Length;
+            Console.WriteLine("Numero di linee presenti: " + numeroLinee);
             Console.WriteLine("Lettura di WRITELINES ");
             String[] lines = System.IO.File.ReadAllLines(@"C:\WaageEtichetta - Dati\WriteLines.txt");
             for (int i = 0; i < lines.Length; i++)

@@ -208,7 +208,7 @@ namespace DrawTools
             // Size comes from this rectangle, and SetText below writes it back into the rectangle.
             height = rectangle.Height;
             RectangleF drawRect = new RectangleF(x, y, width, height);
-            Pen blackPen = new Pen(Color.YellowGreen, 3);
+            Pen framePen = new Pen(Color.YellowGreen, 3);
             Graphics formGraphics;
             formGraphics = g;
             // The position is divided by the scale because ScaleTransform multiplies it again. X
@@ -220,7 +220,7 @@ namespace DrawTools
             drawRect.Y = Ynow;
 
             // The outline is drawn before the transform, so it is never scaled.
-            g.DrawRectangle(blackPen, x, y, width, height);
+            g.DrawRectangle(framePen, x, y, width, height);
 
             SetText(
           (int)Math.Ceiling(x),

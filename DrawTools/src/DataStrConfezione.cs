@@ -77,32 +77,32 @@ namespace DrawTools
             ff = f;
             grandezza = grand;
             grandezza1 = grand1;
-            System.Text.StringBuilder sburlati = new System.Text.StringBuilder();
-            System.Text.StringBuilder urlate = new System.Text.StringBuilder();
+            System.Text.StringBuilder sbx = new System.Text.StringBuilder();
+            System.Text.StringBuilder sby = new System.Text.StringBuilder();
                 // Left-pads to four digits: Y = 250 gives "0250" and Y = 7 gives "0007". Four or
                 // more digits stay unchanged, and -5 gives "00-5".
                 for (int i = rectangle.X.ToString().Length; i < 4; i++)
                 {
                     if (rectangle.X.ToString().Length < 4)
                     {
-                        sburlati.Append("0");
+                        sbx.Append("0");
                     }
                 }
-                sburlati.Append(rectangle.X.ToString());
+                sbx.Append(rectangle.X.ToString());
                 for (int i = rectangle.Y.ToString().Length; i < 4; i++)
                 {
                     if (rectangle.Y.ToString().Length < 4)
                     {
-                        urlate.Append("0");
+                        sby.Append("0");
                     }
                 }
-            urlate.Append(rectangle.Y.ToString());
+            sby.Append(rectangle.Y.ToString());
                 ctx = new CoordinateTxt();
-                ctx.scrivi(NomeCampo, sburlati, urlate,"0000","0000","0000");
+                ctx.scrivi(NomeCampo, sbx, sby,"0000","0000","0000");
                 // Cleared right after the call, so anything scrivi holds a reference to is
                 // emptied.
-                sburlati.Remove(0,sburlati.Length);
-                urlate.Remove(0,urlate.Length);
+                sbx.Remove(0,sbx.Length);
+                sby.Remove(0,sby.Length);
             Initialize();
         }
 		public override void Draw(Graphics g)
@@ -402,33 +402,33 @@ namespace DrawTools
 			Form1.SetLabel6(rectangle.X.ToString());
 			Form1.label3.Text = rectangle.X.ToString();
 			Form1.label5.Text = rectangle.Y.ToString();
-            System.Text.StringBuilder sburlati = new System.Text.StringBuilder();
-            System.Text.StringBuilder urlate = new System.Text.StringBuilder();
+            System.Text.StringBuilder sbx = new System.Text.StringBuilder();
+            System.Text.StringBuilder sby = new System.Text.StringBuilder();
                 for (int i = rectangle.X.ToString().Length; i < 4; i++)
                 {
                     if (rectangle.X.ToString().Length < 4)
                     {
-                        sburlati.Append("0");
+                        sbx.Append("0");
                     }
                 }
-                sburlati.Append(rectangle.X.ToString());
+                sbx.Append(rectangle.X.ToString());
                 for (int i = rectangle.Y.ToString().Length; i < 4; i++)
                 {
                     if (rectangle.Y.ToString().Length < 4)
                     {
-                        urlate.Append("0");
+                        sby.Append("0");
                     }
                 }
-                urlate.Append(rectangle.Y.ToString());
+                sby.Append(rectangle.Y.ToString());
                 // Coordinates are recorded only when the last drawn selection equals this marker.
                 // testo must be set first, by the parameterized constructor or a Draw, or Equals
                 // throws.
                 if (DataStrConfezione.testo.Equals(NomeCampo))
                 {
                     ctx = new CoordinateTxt();
-                    ctx.scrivi(DataStrConfezione.testo, sburlati, urlate, "0000", "0000", "0000");
-                    sburlati.Remove(0, sburlati.Length);
-                    urlate.Remove(0, urlate.Length);
+                    ctx.scrivi(DataStrConfezione.testo, sbx, sby, "0000", "0000", "0000");
+                    sbx.Remove(0, sbx.Length);
+                    sby.Remove(0, sby.Length);
                 }
           }
 

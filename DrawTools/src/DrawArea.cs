@@ -269,7 +269,7 @@ namespace DrawTools
 				// object, selection is left entirely to the tool.
 				if (GraphicsList.Count > 1)
 				{
-					DrawObject pText1 = null;
+					DrawObject hitObject = null;
 
 					int size = this.GraphicsList.Count;
                     
@@ -280,23 +280,23 @@ namespace DrawTools
 					{
 						if (this.GraphicsList[i].HitTest(p) == 0)
 						{
-							pText1 = this.GraphicsList[i];
+							hitObject = this.GraphicsList[i];
 							break;
 						}
 					}
 				
-					if (pText1 !=  null)
+					if (hitObject !=  null)
 					{
 						// Clicking an unselected field clears the others. Clicking one that is
 						// already selected keeps the existing multi-selection.
-						if (pText1.Selected == false) 
+						if (hitObject.Selected == false) 
 						{
 							this.GraphicsList.UnselectAll();
 						}
-						pText1.Selected = true;
+						hitObject.Selected = true;
 					
                        //modifica al testo dell'oggetto  selezionato
-                        Form1.label6.Text = pText1.Testo1;                   
+                        Form1.label6.Text = hitObject.Testo1;                   
 					}
 					else
 					{
@@ -418,25 +418,25 @@ namespace DrawTools
 		{// invoked when right mouse button is clicked
 			Point p = new Point(e.X,e.Y);
 			int size = this.GraphicsList.Count;
-			DrawObject pText1 = null;
+			DrawObject hitObject = null;
 			for (int i = 0; i < size; i++)
 			{
 				if (this.GraphicsList[i].HitTest(p) == 0)
 				{
-					pText1 = this.GraphicsList[i];
+					hitObject = this.GraphicsList[i];
 					break;
 				}
 			}
 			
 			// Same selection rule as a left click, but applied whatever the object count, so a
 			// right click on a single field still selects it.
-			if (pText1 != null)
+			if (hitObject != null)
 			{
-				if (pText1.Selected == false) 
+				if (hitObject.Selected == false) 
 				{
 					this.GraphicsList.UnselectAll();
 				}
-				pText1.Selected = true;
+				hitObject.Selected = true;
 			}
 			else
 			{

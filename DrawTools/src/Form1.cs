@@ -244,7 +244,7 @@ namespace DrawTools
                 new MenuItem("-"),
                 new MenuItem("&Esci", delegate { Close(); }) });
 
-            menuDelete = new MenuItem("&Elimina", delegate { new CancellaCampiClick().cancellaTest(); }, Shortcut.Del);
+            menuDelete = new MenuItem("&Elimina", delegate { new CancellaCampiClick().cancellaSelezione(); }, Shortcut.Del);
             menuSelectAll = new MenuItem("Seleziona &tutto", delegate { drawArea.GraphicsList.SelectAll(); drawArea.Refresh(); }, Shortcut.CtrlA);
             menuFront = new MenuItem("Porta in &primo piano", delegate { if (drawArea.GraphicsList.MoveSelectionToFront()) Cambiato(); });
             menuBack = new MenuItem("Porta in &fondo", delegate { if (drawArea.GraphicsList.MoveSelectionToBack()) Cambiato(); });
@@ -332,7 +332,7 @@ namespace DrawTools
         {
             string[] t = new InputBox().InputBox1("Salva layout", "Numero dell'etichetta (fino a 3 cifre):");
             if (t[0].Length > 0)
-                new CopiaFile().Main(t[0], CartellaDati);
+                new CopiaFile().Copia(t[0], CartellaDati);
         }
 
         private void SalvaBitmap()

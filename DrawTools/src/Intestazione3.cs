@@ -228,20 +228,20 @@ namespace DrawTools
             height = rectangle.Height;
             RectangleF layoutRect = new RectangleF(x, y, width, height);
             // create pen
-            Pen redPen = new Pen(Color.Orange, 3);
+            Pen framePen = new Pen(Color.Orange, 3);
             // Instantiate Graphic class with passed GDI+ Graphics object
             Graphics drawingGraphics = g;
 
             // The text origin is divided by the scale, so after ScaleTransform it lands at the
             // unscaled spot. For example, X 130 with grandezza 2 becomes 65 and is drawn at 130.
-            float iiii = layoutRect.X / grandezza;
-            float jjjj = layoutRect.Y / grandezza1;
+            float x1 = layoutRect.X / grandezza;
+            float y1 = layoutRect.Y / grandezza1;
 
-            layoutRect.X = iiii;
-            layoutRect.Y = jjjj;
+            layoutRect.X = x1;
+            layoutRect.Y = y1;
 
             // draw bounding rectangle
-            g.DrawRectangle(redPen, x, y, width, height);
+            g.DrawRectangle(framePen, x, y, width, height);
             // This writes the drawn box back into rectangle.
             SetText((int)Math.Ceiling((double)x), (int)Math.Ceiling((double)y), (int)Math.Ceiling((double)width), (int)Math.Ceiling((double)height));
 

@@ -121,7 +121,7 @@ namespace DrawTools
 
 		public override void Draw(Graphics g)
 		{
-			System.Drawing.Pen myBlackPen = new System.Drawing.Pen(Color.White, PenWidth);
+			System.Drawing.Pen whitePen = new System.Drawing.Pen(Color.White, PenWidth);
 			String text = this.Testo1;
 			Form1.label6.Text = GraphicsList.selezionato;
 			// Move only saves coordinates when this holds "Nome Articolo 2", so it follows
@@ -215,7 +215,7 @@ namespace DrawTools
 			// gx is the same Graphics as g, and the transform would otherwise carry over to
 			// objects painted after this one.
 			gx.ResetTransform();
-			myBlackPen.Dispose();
+			whitePen.Dispose();
 			
 		}
 		/// <summary>

@@ -119,7 +119,7 @@ namespace DrawTools
 
 		public override void Draw(Graphics g)
 		{
-			System.Drawing.Pen myBlackPen = new System.Drawing.Pen(Color.White, PenWidth);
+			System.Drawing.Pen whitePen = new System.Drawing.Pen(Color.White, PenWidth);
 			String text = this.Testo1;
 			Form1.label6.Text = GraphicsList.selezionato;
 			// Move saves coordinates only when this equals "PESO", so saving depends on the
@@ -209,7 +209,7 @@ namespace DrawTools
 			// Without the reset, every object painted afterwards on this Graphics would inherit
 			// the scale.
 			gx.ResetTransform();
-			myBlackPen.Dispose();
+			whitePen.Dispose();
 			
 		}
 		/// <summary>

@@ -262,12 +262,12 @@ namespace DrawTools
                     // In memory each pixel is stored as blue, green, red, alpha, so pos + 2 is red
                     // and pos + 0 is blue. Rows are stepped by Stride because it can include
                     // padding.
-                    byte b2bData = Marshal.ReadByte(bmpd.Scan0, pos + 2);
-                    byte bgData = Marshal.ReadByte(bmpd.Scan0, pos + 1);
-                    byte brData = Marshal.ReadByte(bmpd.Scan0, pos + 0);
+                    byte red = Marshal.ReadByte(bmpd.Scan0, pos + 2);
+                    byte green = Marshal.ReadByte(bmpd.Scan0, pos + 1);
+                    byte blue = Marshal.ReadByte(bmpd.Scan0, pos + 0);
                     // GetBrightness is (max + min) / 2 of the channels scaled to 0..1. For (200,
                     // 100, 0) that is 100 / 255 ≈ 0.39, so the pixel stays black.
-                    Color bmpCol = Color.FromArgb(b2bData, bgData, brData);
+                    Color bmpCol = Color.FromArgb(red, green, blue);
                     // if it is bright enough, set the bit we're mapping it onto
                     if (bmpCol.GetBrightness() > 0.5f)
                     {

@@ -239,31 +239,31 @@ namespace DrawTools
             RectangleF txtRect = new RectangleF(x, y, width, height);
 
             Pen p2 = new Pen(Color.Blue, 3);
-            Graphics widthcheckr;
-            widthcheckr = g;
+            Graphics gfx;
+            gfx = g;
 
             // X and Y are divided by the scale so the transform below maps them back. With X=130
             // and grandezza=2, the text starts at 65, and 65 × 2 gives 130. Width and height are
             // not divided, so they grow with the scale.
-            float widthx1 = txtRect.X / grandezza;
+            float x1 = txtRect.X / grandezza;
 
-            float widthy1 = txtRect.Y / grandezza1;
+            float y1 = txtRect.Y / grandezza1;
 
-            txtRect.X = widthx1;
-            txtRect.Y = widthy1;
+            txtRect.X = x1;
+            txtRect.Y = y1;
             g.DrawRectangle(p2, x, y, width, height);
             // The bounds keep this object's own size after any redraw.
             SetText((int)Math.Ceiling(x), (int)Math.Ceiling(y), (int)Math.Ceiling(width), (int)Math.Ceiling(height));
-            widthcheckr.ScaleTransform(grandezza, grandezza1);
+            gfx.ScaleTransform(grandezza, grandezza1);
             // Any height not listed above falls back to regular 20pt, whatever tipologia holds.
             if (font == null)
             {
                 font = new System.Drawing.Font("Arial", 20);
             }
-            widthcheckr.DrawString(t1, font, drawBrush, txtRect, drawFormat);
+            gfx.DrawString(t1, font, drawBrush, txtRect, drawFormat);
             // This clears the whole transform on g, including any transform the caller had set
             // before.
-            widthcheckr.ResetTransform();
+            gfx.ResetTransform();
             p.Dispose();
         }
 

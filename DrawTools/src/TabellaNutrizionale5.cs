@@ -307,7 +307,7 @@ public TabellaNutrizionale5(int x1, int y1, int width1, int height1, string test
 
 
             // Create pen.
-            Pen redPen = new Pen(Color.Blue, 3);
+            Pen framePen = new Pen(Color.Blue, 3);
             Graphics newGraphics = g;
             // Divides the position by the scale because ScaleTransform multiplies it back. For
             // example, X=300 with grandezza 2 becomes 150 and is drawn at 300. Width and height
@@ -320,7 +320,7 @@ public TabellaNutrizionale5(int x1, int y1, int width1, int height1, string test
           
 
             // Drawn before the transform is applied, so the frame is never scaled.
-            g.DrawRectangle(redPen, x, y, width, height);
+            g.DrawRectangle(framePen, x, y, width, height);
 
             // Writes the drawn bounds back into the rectangle on each paint.
             SetText((int)(Math.Ceiling(x)), (int)(Math.Ceiling(y)), (int)(Math.Ceiling(width)), (int)(Math.Ceiling(height)));

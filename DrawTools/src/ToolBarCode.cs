@@ -33,7 +33,7 @@ namespace DrawTools {
         
         private int lastX;
 		private int lastY;
-		private BarCode newPolygon;
+		private BarCode newBarCode;
         
         public ToolBarCode() {
             Console.WriteLine("Sono nella classe tool Image... ");
@@ -48,8 +48,8 @@ namespace DrawTools {
             string path = Application.StartupPath + "\\bmp\\barCode.bmp";
             // The log line above shows the name from before this overwrite.
             _nome1 = "barCode.bmp";
-            newPolygon = new BarCode(e.X, e.Y, e.X + 1, e.Y + 1,path,20,20);
-			AddNewObject(drawArea, newPolygon);
+            newBarCode = new BarCode(e.X, e.Y, e.X + 1, e.Y + 1,path,20,20);
+			AddNewObject(drawArea, newBarCode);
 			lastX = e.X;
 			lastY = e.Y;
             
@@ -59,7 +59,7 @@ namespace DrawTools {
 			if ( e.Button != MouseButtons.Left )
                 return;
             
-			if ( newPolygon == null )
+			if ( newBarCode == null )
                 return;
 
 			Point point = new Point(e.X, e.Y);
@@ -71,12 +71,12 @@ namespace DrawTools {
 			// lastX and lastY are not updated here, so with dx 9 and dy 12 the squared distance is
 			// 225 and the handle stays put.
 			if ( distance < minDistance )
-				newPolygon.MoveHandleTo(point, newPolygon.HandleCount);
+				newBarCode.MoveHandleTo(point, newBarCode.HandleCount);
 			drawArea.Refresh();
         }
         public override void OnMouseUp(DrawArea drawArea, MouseEventArgs e) {
 			// Clearing this makes later mouse moves do nothing until the next press.
-			newPolygon = null;
+			newBarCode = null;
                 
 			base.OnMouseUp(drawArea, e);
 		}

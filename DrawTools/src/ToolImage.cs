@@ -17,7 +17,7 @@ namespace DrawTools
         /// </summary>
         private const int minDistance = 225; // the minimum 15 ( squared ) pixel distance between two points 
         private int lastX, lastY;
-        private DrawImage newPolygon;
+        private DrawImage newImage;
 
         /// <summary>
         /// This is an instance setter, but the field is static, so it changes the name for every
@@ -43,8 +43,8 @@ namespace DrawTools
 		public override void OnMouseDown(DrawArea drawArea, System.Windows.Forms.MouseEventArgs e)
 		{
             Console.WriteLine("Il nome del file in toolImage è " + _nome1);
-            newPolygon = new DrawImage(e.X, e.Y, e.X + 1, e.Y + 1,_nome1);
-            AddNewObject(drawArea, newPolygon);
+            newImage = new DrawImage(e.X, e.Y, e.X + 1, e.Y + 1,_nome1);
+            AddNewObject(drawArea, newImage);
             // lastX and lastY are set only here, so the distance below is measured from the press
             // point.
             lastX = e.X;
@@ -56,7 +56,7 @@ namespace DrawTools
             drawArea.Cursor = this.Cursor;
             if (e.Button != System.Windows.Forms.MouseButtons.Left)
                 return; // only if mouse button is pressed
-            if (newPolygon == null)
+            if (newImage == null)
                 return;
             Point newPoint = new Point(e.X, e.Y);
             // Move the last handle while the mouse is within
@@ -66,7 +66,7 @@ namespace DrawTools
             // gives 81 + 144 = 225, which is not below the limit, so the handle stays put.
             if (dx < minDistance)
             { // move the last handle
-                newPolygon.MoveHandleTo(newPoint, newPolygon.HandleCount);
+                newImage.MoveHandleTo(newPoint, newImage.HandleCount);
             }
             drawArea.Refresh();
 		}
@@ -74,7 +74,7 @@ namespace DrawTools
 		public override void OnMouseUp(DrawArea drawArea, System.Windows.Forms.MouseEventArgs e)
 		{
             // Clearing the object means later moves without a new press do nothing.
-            newPolygon = null;
+            newImage = null;
             base.OnMouseUp(drawArea,e);
 		}
 	}

@@ -12,7 +12,7 @@ namespace DrawTools
         const int minDistance = 225;
         private int lastX, lastY;
         static int cont = 0;
-        private Ingredienti newPolygon;
+        private Ingredienti newIngredienti;
 
         public static int altez = 0;
         public static int larg = 0;
@@ -119,8 +119,8 @@ namespace DrawTools
             _nome1 = "barCode.bmp";
             // The new block starts 1×1 at the click. It takes the shared size, scale and style
             // values as they are at the moment of the click.
-            newPolygon = new Ingredienti(e.X, e.Y, e.X + 1, e.Y + 1, origpath, altez, larg, gra, gra2, ff, gg, tipo);
-            AddNewObject(drawArea, newPolygon);
+            newIngredienti = new Ingredienti(e.X, e.Y, e.X + 1, e.Y + 1, origpath, altez, larg, gra, gra2, ff, gg, tipo);
+            AddNewObject(drawArea, newIngredienti);
             lastX = e.X;
             lastY = e.Y;
         }
@@ -130,7 +130,7 @@ namespace DrawTools
             drawArea.Cursor = Cursor;
             if (e.Button != MouseButtons.Left)
                 return;
-            if (newPolygon == null)
+            if (newIngredienti == null)
                 return;
             Point newPoint = new Point(e.X, e.Y);
             // lastX/lastY change only on mouse-down, so this is the distance from the click point.
@@ -138,7 +138,7 @@ namespace DrawTools
             int distance = (e.X - lastX) * (e.X - lastX) + (e.Y - lastY) * (e.Y - lastY);
             if (distance < minDistance)
             {
-                newPolygon.MoveHandleTo(newPoint, newPolygon.HandleCount);
+                newIngredienti.MoveHandleTo(newPoint, newIngredienti.HandleCount);
             }
             drawArea.Refresh();
         }
@@ -146,7 +146,7 @@ namespace DrawTools
         public override void OnMouseUp(DrawArea drawArea, MouseEventArgs e)
         {
             // Clearing this ends the drag, so moves without a fresh mouse-down do nothing.
-            newPolygon = null;
+            newIngredienti = null;
             base.OnMouseUp(drawArea, e);
         }
     }

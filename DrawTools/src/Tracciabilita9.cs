@@ -140,7 +140,7 @@ namespace DrawTools
 		{
 			Pen pen = new Pen(Color.White, PenWidth);
 			string s = Testo1;
-			// Each repaint publishes the current selection name in label6; cancellaTest later
+			// Each repaint publishes the current selection name in label6; cancellaSelezione later
 			// reads it from there.
 			DrawTools.Form1.label6.Text = GraphicsList.selezionato;
             testo = GraphicsList.selezionato;

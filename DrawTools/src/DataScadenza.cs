@@ -81,7 +81,7 @@ namespace DrawTools
 //prendiamo la data di sistema
             sDate = DateTime.Now.ToString();
             //Prendiamo il valore della data e la convertiamo in data
-            datevalue = (Convert.ToDateTime(sDate.ToString()));
+            datevalue = (Convert.ToDateTime(sDate));
             
             yy = datevalue.Year.ToString();
         
@@ -261,13 +261,13 @@ namespace DrawTools
             //prendiamo la data di sistema
             sDate = DateTime.Now.ToString(); 
             //Prendiamo il valore della data e la convertiamo in data
-            datevalue = (Convert.ToDateTime(sDate.ToString()));
+            datevalue = (Convert.ToDateTime(sDate));
             
             // The year is read on every draw, so the printed date follows the system clock.
             yy = datevalue.Year.ToString();
 
             RectangleF drawRect = new RectangleF(x, y, width, height);
-            Pen blackPen = new Pen(Color.YellowGreen, 3);
+            Pen framePen = new Pen(Color.YellowGreen, 3);
 
             Graphics gph = g;
 
@@ -282,7 +282,7 @@ namespace DrawTools
             drawRect.Y = yy1;
            
             // The outline is drawn before the transform, so it stays at unscaled size.
-            g.DrawRectangle(blackPen,x,y,width,height); 
+            g.DrawRectangle(framePen,x,y,width,height); 
             // Writes the drawn box back into rectangle, with Ceiling rounding any fraction up.
             // This ties hit-testing and handles to the drawn width and height.
             SetText((int)(Math.Ceiling(x)), (int)(Math.Ceiling(y)), (int)(Math.Ceiling(width)), (int)(Math.Ceiling(height)));

@@ -659,7 +659,6 @@ namespace DrawTools
 	  public override void Draw(Graphics g)
 	  {
 	   Pen p = new Pen(Color.White, (float)PenWidth);
-       string textone = Testo1;
 	   Form1.label6.Text = GraphicsList.selezionato;
        testo = GraphicsList.selezionato;
 	   Font f = new Font("Lucida Sans Typewriter",ff);
@@ -765,7 +764,7 @@ namespace DrawTools
 
 		
 
-	   SolidBrush specialBrushwhite = new SolidBrush(Color.Black);
+	   SolidBrush textBrush = new SolidBrush(Color.Black);
        	 
 		StringFormat format = null;
 	    x = rectangle.X;
@@ -801,7 +800,7 @@ namespace DrawTools
 						{
 							f = new Font("Arial",20);
 						}
-						gr.DrawString(textone,f,specialBrushwhite,r,format);
+						gr.DrawString(Testo1,f,textBrush,r,format);
 						// gr is the same Graphics as g, so this clears every transform on it, not
 						// only the scale set above.
 						gr.ResetTransform();

@@ -149,7 +149,6 @@ namespace DrawTools
 		
 			// The drawn text comes from Testo1. testo is replaced by the current selection on
 			// every paint, and Move later compares it with this line's name.
-			string Testo111=Testo1;
 			Form1.label6.Text = GraphicsList.selezionato;
 			testo=GraphicsList.selezionato;
 			Font font=null;
@@ -210,7 +209,7 @@ namespace DrawTools
 			SetText((int)Math.Ceiling(x),(int)Math.Ceiling(y),(int)Math.Ceiling(width),(int)Math.Ceiling(height));
 			
 			gfx.ScaleTransform(grandezza,grandezza1);
-			gfx.DrawString(Testo111,font,drawBrush,drawRect,drawFormat);
+			gfx.DrawString(Testo1,font,drawBrush,drawRect,drawFormat);
 			// Resets so later drawing on the same Graphics is not scaled.
 			gfx.ResetTransform();
 			Pen.Dispose();

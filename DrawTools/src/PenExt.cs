@@ -46,7 +46,7 @@ namespace DrawTools
                 {
                     EventHandler ChangeHandler = new EventHandler(ChangeWidth);
                     KeyEventHandler KeyUpHandler = new KeyEventHandler(KeyUpWidth);
-                    width = new Property((object)DefaultWidth, ChangeHandler, KeyUpHandler);
+                    width = new Property(DefaultWidth, ChangeHandler, KeyUpHandler);
                 }
                 return width;
             }
@@ -61,7 +61,7 @@ namespace DrawTools
                 if (FDashStyle == null)
                 {
                     EventHandler ListChangeHandler = new EventHandler(ChangeLineDashStyle);
-                    FDashStyle = new Property((object)DefaultDashStyle, ListChangeHandler);
+                    FDashStyle = new Property(DefaultDashStyle, ListChangeHandler);
                 }
                 return FDashStyle;
             }
@@ -74,7 +74,7 @@ namespace DrawTools
                 if (FDashCap == null)
                 {
                     EventHandler ListChangeHandler = new EventHandler(ChangeLineDashCap);
-                    FDashCap = new Property((object)DefaultDashCap, ListChangeHandler);
+                    FDashCap = new Property(DefaultDashCap, ListChangeHandler);
                 }
                 return FDashCap;
             }
@@ -87,7 +87,7 @@ namespace DrawTools
                 if (FDashOffset == null)
                 {
                     EventHandler ChangeHandler = new EventHandler(ChangeDashOffset);
-                    FDashOffset = new Property((object)DefaultDashOffset, ChangeHandler);
+                    FDashOffset = new Property(DefaultDashOffset, ChangeHandler);
                 }
                 return FDashOffset;
             }
@@ -100,7 +100,7 @@ namespace DrawTools
                 if (FStartCap == null)
                 {
                     EventHandler ListChangeHandler = new EventHandler(ChangeStartCap);
-                    FStartCap = new Property((object)DefaultStartCap, ListChangeHandler);
+                    FStartCap = new Property(DefaultStartCap, ListChangeHandler);
                 }
                 return FStartCap;
             }
@@ -113,7 +113,7 @@ namespace DrawTools
                 if (FEndCap == null)
                 {
                     EventHandler ListChangeHandler = new EventHandler(ChangeEndCap);
-                    FEndCap = new Property((object)DefaultEndCap, ListChangeHandler);
+                    FEndCap = new Property(DefaultEndCap, ListChangeHandler);
                 }
                 return FEndCap;
             }

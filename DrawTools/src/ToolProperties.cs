@@ -216,8 +216,8 @@ namespace DrawTools
 			nLineWidth.Visible = true;
 			nLineWidth.Left = GetLeft(column);
 			nLineWidth.Top = GetTop(row);
-			nLineWidth.Maximum = (int)maxValue;
-			nLineWidth.Minimum = (int)minValue;
+			nLineWidth.Maximum = maxValue;
+			nLineWidth.Minimum = minValue;
 			// PropValue must be a boxed float for this cast. The scaled value must lie within
 			// minValue..maxValue or the setter throws; for example koef 100 and 0.5 give 50.
 			nLineWidth.Value = Convert.ToInt32(Math.Round((float)Value.PropValue * koef));

@@ -145,7 +145,6 @@ namespace DrawTools
 
 
 
-            string Tx = Testo1;
             Form1.label6.Text = GraphicsList.selezionato;
 
 
@@ -251,7 +250,7 @@ namespace DrawTools
 
             if (font == null)
                 font = new Font("Arial", 20);
-            gfx.DrawString(Tx, font, drawBrush, drawRect, drawFormat);
+            gfx.DrawString(Testo1, font, drawBrush, drawRect, drawFormat);
 
 
             // Restores the identity transform so objects drawn after this one are not scaled.

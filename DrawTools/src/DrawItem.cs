@@ -106,7 +106,7 @@ namespace DrawTools
             
 			if (LineWidth == 0) 
 			{
-				LineWidth = 1.04F/100;
+				LineWidth = koef/100;
 				LineColor = Color.Empty;
 
 				Left -= (LineWidth);
@@ -172,8 +172,8 @@ namespace DrawTools
 			TextAlignment = TTextAlignment.taCenter;
 			TextVertAlignment = TTextVertAlignment.vaTop;
 
-			Left -= (1.04F * RulerShift/100);
-			Top -= (1.04F * RulerShift/100);
+			Left -= (koef * RulerShift/100);
+			Top -= (koef * RulerShift/100);
 		}
 		#endregion
 

@@ -205,11 +205,11 @@ namespace DrawTools
                 // The factor 25.4 converts inches to millimetres. With Prepend, the rotation acts
                 // in local space around the centre of the rectangle, and after that the print
                 // matrix applies.
-                g.TranslateTransform(normrect.X * 25.4f + (normrect.Width * 25.4f / 2), normrect.Y * 25.4f + (normrect.Height * 25.4f / 2), MatrixOrder.Prepend);
+                g.TranslateTransform(normrect.X * GraphicsList.InchConst + (normrect.Width * GraphicsList.InchConst / 2), normrect.Y * GraphicsList.InchConst + (normrect.Height * GraphicsList.InchConst / 2), MatrixOrder.Prepend);
                 g.RotateTransform(rotate, MatrixOrder.Prepend);
                 // The rectangle is centred on the local origin so that the text turns about its
                 // own middle.
-                g.DrawString((string)((TextProperties)DrawObjectProperties).Text.PropValue, font, brush, new RectangleF(-normrect.Width * 25.4f / 2, -normrect.Height * 25.4f / 2, normrect.Width * 25.4f, normrect.Height * 25.4f), format);
+                g.DrawString((string)((TextProperties)DrawObjectProperties).Text.PropValue, font, brush, new RectangleF(-normrect.Width * GraphicsList.InchConst / 2, -normrect.Height * GraphicsList.InchConst / 2, normrect.Width * GraphicsList.InchConst, normrect.Height * GraphicsList.InchConst), format);
                 g.ResetTransform();
             }
             else
@@ -267,7 +267,7 @@ namespace DrawTools
                 {
                     g.PageUnit = GraphicsUnit.Millimeter;
                     g.Transform = gr.MatrixPrint;
-                    g.DrawString(Str[i].ToString(), font, brush, (w + normrect.X) * 25.4f, (h + normrect.Y) * 25.4f);
+                    g.DrawString(Str[i].ToString(), font, brush, (w + normrect.X) * GraphicsList.InchConst, (h + normrect.Y) * GraphicsList.InchConst);
                 }
                 else
                     g.DrawString(Str[i].ToString(), font, brush, w + normrect.X, h + normrect.Y);
@@ -301,12 +301,12 @@ namespace DrawTools
             {
                 g.PageUnit = GraphicsUnit.Millimeter;
                 g.Transform = gr.MatrixPrint;
-                g.TranslateTransform(Rect.X * 25.4f, Rect.Y * 25.4f, MatrixOrder.Prepend);
-                g.TranslateTransform(Cx * 25.4f, (Cy) * 25.4f);
+                g.TranslateTransform(Rect.X * GraphicsList.InchConst, Rect.Y * GraphicsList.InchConst, MatrixOrder.Prepend);
+                g.TranslateTransform(Cx * GraphicsList.InchConst, (Cy) * GraphicsList.InchConst);
                 // The offset of -90 degrees lines up angle zero with the top of the circle.
                 g.RotateTransform(-Tsangle-90);
-                g.TranslateTransform(-(fontsize) * 25.4f / 2, -(fontsize) * 25.4f / 2);
-                g.DrawString(ch.ToString(), font, brush, (xoffset) * 25.4f, (yoffset) * 25.4f);
+                g.TranslateTransform(-(fontsize) * GraphicsList.InchConst / 2, -(fontsize) * GraphicsList.InchConst / 2);
+                g.DrawString(ch.ToString(), font, brush, (xoffset) * GraphicsList.InchConst, (yoffset) * GraphicsList.InchConst);
             }
             else
             {

@@ -286,8 +286,8 @@ namespace DrawTools
 				case GraphicsUnit.Inch:
 					break;
 				case GraphicsUnit.Millimeter:
-					result.X = result.X/25.4f;
-					result.Y = result.Y/25.4f;
+					result.X = result.X/GraphicsList.InchConst;
+					result.Y = result.Y/GraphicsList.InchConst;
 					break;
 				case GraphicsUnit.Pixel:
 					result.X = result.X/drawDpiX;
@@ -326,8 +326,8 @@ namespace DrawTools
 				case GraphicsUnit.Inch:
 					break;
 				case GraphicsUnit.Millimeter:
-					result.X = result.X*25.4f;
-					result.Y = result.Y*25.4f;
+					result.X = result.X*GraphicsList.InchConst;
+					result.Y = result.Y*GraphicsList.InchConst;
 					break;
 				case GraphicsUnit.Pixel:
 					result.X = result.X*drawDpiX;

@@ -286,7 +286,7 @@ namespace DrawTools
 						// In millimetre page units every coordinate is multiplied by 25.4. For
 						// example, a width of 2 becomes 50.8.
 						if (pageUnit == GraphicsUnit.Millimeter)
-							rect = new RectangleF(rect.X * 25.4f, rect.Y * 25.4f, rect.Width * 25.4f, rect.Height * 25.4f);
+							rect = new RectangleF(rect.X * GraphicsList.InchConst, rect.Y * GraphicsList.InchConst, rect.Width * GraphicsList.InchConst, rect.Height * GraphicsList.InchConst);
 
 						ObjectLinearGradientBrush.SelfBrush = new LinearGradientBrush(rect, ObjectLinearGradientBrush.Color1, ObjectLinearGradientBrush.Color2, ObjectLinearGradientBrush.GradientMode);
 					}

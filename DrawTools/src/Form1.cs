@@ -100,7 +100,7 @@ namespace DrawTools
             docManager.FileDialogFilter = "Etichetta (*.dtl)|*.dtl|Tutti i file (*.*)|*.*";
             docManager.NewDocName = "Etichetta.dtl";
             docManager.SaveEvent += delegate (object s, DocToolkit.SerializationEventArgs e) { e.Formatter.Serialize(e.Stream, drawArea.GraphicsList); };
-            docManager.LoadEvent += delegate (object s, DocToolkit.SerializationEventArgs e) { drawArea.GraphicsList = (GraphicsList)e.Formatter.Deserialize(e.Stream); drawArea.Refresh(); };
+            docManager.LoadEvent += delegate (object s, DocToolkit.SerializationEventArgs e) { e.Formatter.Binder = new GraphicsList.DrawingBinder(); drawArea.GraphicsList = (GraphicsList)e.Formatter.Deserialize(e.Stream); drawArea.Refresh(); };
             docManager.ClearEvent += delegate { drawArea.GraphicsList = new GraphicsList(); NuovoLayout(); drawArea.Refresh(); };
             docManager.DocChangedEvent += delegate { Text = "Etichetta - " + docManager.Title; };
             drawArea.SetNome1(Application.StartupPath + "\\bmp\\barCode.bmp");

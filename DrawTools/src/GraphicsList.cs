@@ -369,6 +369,22 @@ namespace DrawTools
 				i++;
 			}
 		}
+
+		/// <summary>
+		/// Restricts reading of a saved drawing to the types a drawing holds: the program's own and
+		/// those of System.Drawing. Any other type stops the reading before it is built.
+		/// </summary>
+		public sealed class DrawingBinder : SerializationBinder
+		{
+			public override Type BindToType(string assemblyName, string typeName)
+			{
+				string name = new AssemblyName(assemblyName).Name;
+				foreach (Assembly assembly in new Assembly[] { typeof(GraphicsList).Assembly, typeof(Point).Assembly })
+					if (assembly.GetName().Name == name && assembly.GetType(typeName) != null)
+						return assembly.GetType(typeName);
+				throw new SerializationException("Unexpected type in drawing file: " + typeName);
+			}
+		}
 		#endregion 
 
 		// Draw the DrawObjects in this list

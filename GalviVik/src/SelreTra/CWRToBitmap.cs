@@ -38,6 +38,7 @@ namespace GalviVik.SelreTra
             using (Stream fStream = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.Read)) //2010.11.25 마소 추천 보안 버그 수정
             {
                 IFormatter formatter = new BinaryFormatter();
+                formatter.Binder = new GraphicsList.DrawingBinder();
                 gList = GetGraphicsListFromFile(fileName, fStream, formatter);
             }
 
@@ -123,6 +124,7 @@ namespace GalviVik.SelreTra
                 {
                     Stream Filestream = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.Read); //2010.11.25 마소 추천 보안 버그 수정
                     IFormatter formatter = new BinaryFormatter();
+                    formatter.Binder = new GraphicsList.DrawingBinder();
                     gList = (GraphicsList)formatter.Deserialize(Filestream);
                     Filestream.Close();
                 }

@@ -67,11 +67,11 @@ namespace DrawTools {
 			// Avoid creation of handles which are too close together
 			int distance = (e.X - lastX) * (e.X - lastX) + (e.Y - lastY) * (e.Y - lastY);
 
-			// The handle follows only while the pointer stays within 15 px of the press point.
-			// lastX and lastY are not updated here, so with dx 9 and dy 12 the squared distance is
-			// 225 and the handle stays put.
+			// The handle follows each step of less than 15 px from the last position.
 			if ( distance < minDistance )
 				newBarCode.MoveHandleTo(point, newBarCode.HandleCount);
+			lastX = e.X;
+			lastY = e.Y;
 			drawArea.Refresh();
         }
         public override void OnMouseUp(DrawArea drawArea, MouseEventArgs e) {

@@ -45,8 +45,6 @@ namespace DrawTools
             Console.WriteLine("Il nome del file in toolImage è " + _nome1);
             newImage = new DrawImage(e.X, e.Y, e.X + 1, e.Y + 1,_nome1);
             AddNewObject(drawArea, newImage);
-            // lastX and lastY are set only here, so the distance below is measured from the press
-            // point.
             lastX = e.X;
             lastY = e.Y;
 		}
@@ -62,12 +60,12 @@ namespace DrawTools
             // Move the last handle while the mouse is within
             // minDistance pixels from the last position
             int dx = (e.X - lastX) * (e.X - lastX) + (e.Y - lastY) * (e.Y - lastY); // take the square of the distance.
-            // The handle moves only within 15 pixels of the press point. An offset of (9, 12)
-            // gives 81 + 144 = 225, which is not below the limit, so the handle stays put.
             if (dx < minDistance)
             { // move the last handle
                 newImage.MoveHandleTo(newPoint, newImage.HandleCount);
             }
+            lastX = e.X;
+            lastY = e.Y;
             drawArea.Refresh();
 		}
 

@@ -245,10 +245,9 @@ namespace DrawTools
 			// now get back to object coordinates in object draw unit
 			if (!this.objectZeroPoint.IsEmpty)	
 			{
-				// Unlike ObjectToDraw, the datum is removed here after scaling by both zoom and
-				// screen calibration.
-				result.X -= objectZeroPoint.X*100/(this.drawZoom*XScreenCalibration); 
-				result.Y -= objectZeroPoint.Y*100/(this.drawZoom*YScreenCalibration);
+				// As ObjectToDraw adds it: unscaled.
+				result.X -= objectZeroPoint.X; 
+				result.Y -= objectZeroPoint.Y;
 			}
 
 			return result;

@@ -228,13 +228,15 @@ namespace DrawTools
         }
 
         //Al rilascio del mouse resetta le variabili impostate precedentemente:
-        //se precedentemente utilizzavamo la selezione netta setta la modalità su none
+        //se precedentemente utilizzavamo la selezione netta seleziona gli oggetti nel rettangolo e setta la modalità su none
         //se precedentemente stavamo effettuando una magnificazione la modalità di resize passa a null
         public override void OnMouseUp(DrawArea drawArea, MouseEventArgs e)
 		{
 
 			if (selectMode == SelectionMode.NetSelection)
 			{
+				// Seleziona gli oggetti toccati dal rettangolo tra il punto iniziale e il rilascio.
+				drawArea.GraphicsList.SelectInRectangle(DrawRectangle.GetNormalizedRectangle(startPoint.X, startPoint.Y, e.X, e.Y));
 				selectMode = SelectionMode.None;
 			}
 

@@ -202,7 +202,10 @@ namespace DrawTools
 				object o = Activator.CreateInstance(objectType);
 				((DrawObject)o).LoadFromStream(info, i, errorList);
 				if (errorList.Count > 0)
+				{
 					MessageBox.Show ("Label has some loading error.");
+					errorList.Clear();
+				}
 				((DrawObject)o).ObjectChanged = new DrawObjectEventHandler(DrawObjectChanged);
 				this.graphicsList.Add(o);
 			}

@@ -205,6 +205,9 @@ public class GalviVikTests
             Assert.Equal(Color.Black.ToArgb(), bitmap.GetPixel(10, 40).ToArgb());
             Assert.Equal(0, bitmap.GetPixel(100, 40).A);
         }
+        DrawTools.Tests.Estraneo.Scrivi("estraneo.cwr");
+        Assert.Null(CWRToBitmap.GetBitmapFromCWRFile(Path.GetFullPath("estraneo.cwr")));
+        Assert.False(DrawTools.Tests.Estraneo.Creato);
     }
 
     [Fact]

@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 using DrawTools;
 
@@ -99,6 +101,30 @@ namespace DrawTools.Tests
             foreach (Control figlio in c.Controls)
                 s += " " + Testi(figlio);
             return s;
+        }
+    }
+
+    /// <summary>A type of the tests, foreign to any drawing: it notes when a reader builds it.</summary>
+    [Serializable]
+    public class Estraneo : ISerializable
+    {
+        public static bool Creato;
+
+        public Estraneo() { }
+
+        protected Estraneo(SerializationInfo info, StreamingContext context)
+        {
+            Creato = true;
+        }
+
+        public void GetObjectData(SerializationInfo info, StreamingContext context) { }
+
+        /// <summary>Writes a file that holds one Estraneo, as the drawing files are written.</summary>
+        public static void Scrivi(string file)
+        {
+            Creato = false;
+            using (Stream stream = File.Create(file))
+                new BinaryFormatter().Serialize(stream, new object[] { new Estraneo() });
         }
     }
 }

@@ -80,6 +80,31 @@ namespace DrawTools.Tests
                 if (Form1.strumenti[i, 2] != null)
                     Assert.Equal(Form1.strumenti[i, 2], o.Testo1);
             }
+            // Immagine e codice a barre seguono un trascinamento a piccoli passi oltre i 15 px.
+            foreach (DrawArea.DrawToolType tipo in new[] { DrawArea.DrawToolType.Image, DrawArea.DrawToolType.BarCode })
+            {
+                Form1.drawArea.GraphicsList = new GraphicsList();
+                form.ScegliStrumento(tipo);
+                Programma.Mouse(Form1.drawArea, "OnMouseDown", MouseButtons.Left, 100, 50);
+                for (int x = 110; x <= 160; x += 10)
+                    Programma.Mouse(Form1.drawArea, "OnMouseMove", MouseButtons.Left, x, 50);
+                Programma.Mouse(Form1.drawArea, "OnMouseUp", MouseButtons.Left, 160, 50);
+                DrawObject o = Form1.drawArea.GraphicsList[0];
+                Assert.True(o.GetHandle(1).X == 160 || o.GetHandle(5).X == 160, tipo + " non segue");
+            }
+        }
+
+        [Fact]
+        public void RettangoloDiSelezioneScegliICampiCheTocca()
+        {
+            Form1 form = Programma.Avvia();
+            form.ScegliStrumento(DrawArea.DrawToolType.Rectangle);
+            Programma.Trascina(Form1.drawArea, 20, 20, 60, 50);
+            form.ScegliStrumento(DrawArea.DrawToolType.Rectangle);
+            Programma.Trascina(Form1.drawArea, 200, 100, 240, 130);
+            Programma.Trascina(Form1.drawArea, 10, 10, 100, 80);
+            Assert.False(Form1.drawArea.GraphicsList[0].Selected);
+            Assert.True(Form1.drawArea.GraphicsList[1].Selected);
         }
 
         [Fact]
@@ -172,6 +197,11 @@ namespace DrawTools.Tests
             Assert.Contains("nondisegno.dtl", testi[0]);
             Assert.Same(dopo, Form1.drawArea.GraphicsList);
             Assert.Equal(file, form.docManager.FileName);
+
+            // Un file con un tipo che nessun disegno contiene non viene letto, e il tipo non si crea.
+            Estraneo.Scrivi("estraneo.dtl");
+            Programma.Dialoghi(() => Assert.False(form.docManager.OpenDocument(Path.GetFullPath("estraneo.dtl"))), f => DialogResult.OK);
+            Assert.False(Estraneo.Creato);
         }
 
         [Fact]

@@ -43,6 +43,19 @@ namespace DrawTools.Tests
         }
 
         [Fact]
+        public void MeasureTurnsTheDrawPointBackIntoTheObjectPoint()
+        {
+            Measure measure = new Measure();
+            measure.DrawUnit = GraphicsUnit.Inch;
+            measure.DrawZoom = 150;
+            measure.XScreenCalibration = 1.25f;
+            measure.ObjectZeroPoint = new PointF(1, 0.5f);
+            PointF back = measure.DrawToObject(measure.ObjectToDraw(new PointF(2, 3)));
+            Assert.Equal(2, back.X, 4);
+            Assert.Equal(3, back.Y, 4);
+        }
+
+        [Fact]
         public void BrushSetKeepsItsGradientThroughSaveAndLogsWhatIsMissing()
         {
             BrushesExt saved = new BrushesExt();

@@ -380,8 +380,11 @@ namespace DrawTools
 			{
 				string name = new AssemblyName(assemblyName).Name;
 				foreach (Assembly assembly in new Assembly[] { typeof(GraphicsList).Assembly, typeof(Point).Assembly })
-					if (assembly.GetName().Name == name && assembly.GetType(typeName) != null)
-						return assembly.GetType(typeName);
+				{
+					Type type = assembly.GetName().Name == name ? assembly.GetType(typeName) : null;
+					if (type != null)
+						return type;
+				}
 				throw new SerializationException("Unexpected type in drawing file: " + typeName);
 			}
 		}
